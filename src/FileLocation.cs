@@ -31,9 +31,7 @@ namespace WispBuilder
 
 		public override String Validate()
 		{
-			// Validation uses the HotSpotLocation namespace, while Publish writes the root under
-			// the Locations namespace.
-			return DoValidation("http://www.microsoft.com/provisioning/HotSpotLocation", Workspace.PathToSchemas + @"\" + SR.SchemaPathLocation);
+			return DoValidation("http://www.microsoft.com/provisioning/Locations", Workspace.PathToSchemas + @"\" + SR.SchemaPathLocation);
 		}
 
 		/// <summary>

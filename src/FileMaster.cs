@@ -356,9 +356,10 @@ namespace WispBuilder
                         
 				// Load the xml reader
 				reader = new XmlValidatingReader(new XmlTextReader(FileName));
-				// Null resolver stops the reader from fetching external resources referenced by
-				// the document.
-				reader.XmlResolver = null;
+				// The resolver is granted no permissions, so it fetches nothing the document
+				// references wherever the runtime enforces them; a null resolver would leave the
+				// reader with no schema at all under Mono.
+				reader.XmlResolver = new XmlSecureResolver(new XmlUrlResolver(), new System.Security.PermissionSet(System.Security.Permissions.PermissionState.None));
 				reader.ValidationType = ValidationType.Schema;
 				// Define the event handle.
 				reader.ValidationEventHandler += new ValidationEventHandler(MyValidationEventHandler);

@@ -65,14 +65,14 @@ namespace WispBuilder
 
 		/// <summary>
 		/// Concatenates messages from this file and the three sub-files; an empty result means all
-		/// four passed.
+		/// four passed. A sub-file marked same as English publishes nothing, so it is left out.
 		/// </summary>
 		public String ValidateAll()
 		{
 			String s = Validate();
-			s += fileSignup.Validate();
-			s += fileRenewal.Validate();
-			s += filePasswordChange.Validate();
+			if(!fileSignup.sameAsEnglish) s += fileSignup.Validate();
+			if(!fileRenewal.sameAsEnglish) s += fileRenewal.Validate();
+			if(!filePasswordChange.sameAsEnglish) s += filePasswordChange.Validate();
 			return s;
 		}
 

@@ -959,10 +959,10 @@ namespace WispBuilder
 			{
 				titleString = titleString + " - " + currentFile;
 			}
-			if(!this.isDefaultEncoding)
+			if(!this.isDefaultEncoding && Workspace.xmlEncoding != null)
 			{
 				// The encoding name is shown only when it was forced from the command line. With
-				// "none" or "null" the encoding is null, and this line then throws.
+				// "none" or "null" there is no encoding to name.
 				titleString = titleString + " - " + Workspace.xmlEncoding.EncodingName;
 			}
 			this.Text = titleString;

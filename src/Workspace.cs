@@ -9,7 +9,7 @@ namespace WispBuilder {
 
 	// ================================
 	[Serializable()]
-	public class Workspace
+	public partial class Workspace
 	{ 
 		// public member data
 		// ----------------------------
@@ -85,6 +85,7 @@ namespace WispBuilder {
 
 			// Go thru fileMaster's FileWizard
 			fileMaster.languagesSupported = languagesSupported; 
+			languagesSupported.panelCollection = panelCollection;
 
 			// Go thru all of the engines in languageSupports
 			foreach (LanguageSupported languageSupported in languagesSupported)
