@@ -120,7 +120,12 @@ namespace WispBuilder
 			dataGridTextBoxColumnConnection.ReadOnly = true;
 			this.Show();
 
+			// Mono's DataGrid takes a current cell only once its window exists, and then starts
+			// editing it, which must not write into the table.
+			CreateControl();
+			DisableTextChanged();
 			dataGrid.CurrentCell = new DataGridCell(0,0);
+			EnableTextChanged();
 			dataGrid.CurrentCellChanged += new System.EventHandler(this.dataGrid_CurrentCellChanged);
 			dataGrid.Enter += new System.EventHandler(this.dataGrid_Enter);
 		}
@@ -671,6 +676,8 @@ namespace WispBuilder
 			// this method from re-entering itself. Each disable must be matched by exactly one
 			// enable; an extra enable would subscribe twice and run every edit twice.
 			DisableTextChanged();
+			// As in the combo box handlers, the new-row position first gets a real DataRow.
+			CreateRowIfInLastRow();
 			lastRowAddedModified = true;
 			dataGrid[dataGrid.CurrentCell] = col.TextBox.Text;
 			SaveGrid();

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WispBuilder.Tests
+{
+	public class MainFormTests
+	{
+		static void Select(FormMain main, TreeNode node)
+		{
+			TestWorkspace.Call(main, "treeView_AfterSelect", main, new TreeViewEventArgs(node));
+		}
+
+		static void SelectEveryNode(FormMain main, TreeNodeCollection nodes, SortedSet<string> editors)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				Select(main, node);
+				Control.ControlCollection shown = ((Panel)TestWorkspace.Field(main, "panelMain")).Controls;
+				Assert.True(shown.Count == 1, node.Text);
+				editors.Add(shown[0].GetType().Name);
+				SelectEveryNode(main, node.Nodes, editors);
+			}
+		}
+
+		static TreeNode Node(TreeNodeCollection nodes, string path)
+		{
+			TreeNode found = null;
+			foreach (string text in path.Split('/'))
+			{
+				foreach (TreeNode node in nodes)
+				{
+					if (node.Text == text)
+						found = node;
+				}
+				nodes = found.Nodes;
+			}
+			return found;
+		}
+
+		[Fact]
+		public void EveryTreeNodeOpensItsEditor()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			workspace.languagesSupported.AddNew("fr");
+			main.TreeViewLoad(true);
+			SortedSet<string> editors = new SortedSet<string>();
+
+			SelectEveryNode(main, main.treeView.Nodes, editors);
+
+			Assert.Equal("FormAllPanels FormBranding FormConnection FormHelp FormLanguage FormLocation FormMaster FormPanelBilling FormPanelContact FormPanelCoupon FormPanelCredentials FormPanelCreditCard FormPanelFinish FormPanelPersonal FormPanelPlan FormPanelPost FormPanelPrivacy FormPanelPromo FormPanelTerms FormPanelWelcome FormSsid FormWizard FormWizardN FormWizardPanels",
+				string.Join(" ", editors));
+		}
+
+		[Fact]
+		public void LocationsAddedEditedAndRemovedArePublished()
+		{
+			string folder = TestWorkspace.NewFolder();
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			FormMain.publishPath = folder;
+			FileLocation file = workspace.GetLanguageSupported("en").fileLocation;
+			file.FileName = "locations.xml";
+			main.subFileBeingEdited = file;
+			FormLocation form = new FormLocation();
+			form.TopLevel = false;
+			form.Init(workspace, file);
+			Workspace.modified = false;
+
+			TestWorkspace.Click(form, "buttonAdd_Click");
+			((TextBox)TestWorkspace.Field(form, "textBoxLocation")).Text = "Airport";
+			TestWorkspace.Click(form, "buttonAdd_Click");
+			((TextBox)TestWorkspace.Field(form, "textBoxLocation")).Text = "Station";
+			((TextBox)TestWorkspace.Field(form, "textBoxCountry")).Text = "USA";
+			ListBox list = (ListBox)TestWorkspace.Field(form, "listBoxLocations");
+			list.SelectedIndex = 0;
+			TestWorkspace.Click(form, "buttonDelete_Click");
+
+			Assert.True(Workspace.modified);
+			Assert.Equal("Station", list.Items[0]);
+			Assert.Equal("", file.Publish());
+			Assert.Equal("<entry><country>USA</country><location>Station</location></entry>",
+				TestWorkspace.Load(folder, "locations.xml").DocumentElement.InnerXml.Replace(" xmlns=\"http://www.microsoft.com/provisioning/Locations\"", ""));
+		}
+
+		[Fact]
+		public void FileSameAsEnglishShowsTheEnglishFileReadOnly()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			workspace.GetLanguageSupported("en").fileLocation.locations.Add(new FileLocation.Location("Airport", "", "", "", "", "", ""));
+			workspace.languagesSupported.AddNew("fr").fileLocation.sameAsEnglish = true;
+			main.TreeViewLoad(false);
+
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(fr)/" + SR.FriendlyLocation));
+
+			FormLocation form = (FormLocation)TestWorkspace.Field(main, "formLocation");
+			Assert.Equal("Airport", ((ListBox)TestWorkspace.Field(form, "listBoxLocations")).Items[0]);
+			Assert.False(((TextBox)TestWorkspace.Field(form, "textBoxLocation")).Enabled);
+			Assert.False(((Button)TestWorkspace.Field(form, "buttonAdd")).Enabled);
+		}
+
+		[Fact]
+		public void HelpFileChosenIsPublished()
+		{
+			string folder = TestWorkspace.NewFolder();
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			FormMain.publishPath = folder;
+			FileHelp file = workspace.GetLanguageSupported("en").fileHelp;
+			file.FileName = "help.xml";
+			main.subFileBeingEdited = file;
+			FormHelp form = new FormHelp();
+			form.TopLevel = false;
+			form.Init(workspace, file);
+
+			((TextBox)TestWorkspace.Field(form, "textBoxMhtml")).Text = TestWorkspace.WriteFile(folder, "help.mht", "Help page");
+
+			Assert.True(file.Modified);
+			Assert.Equal("", file.Publish());
+			Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("Help page")), TestWorkspace.Load(folder, "help.xml").DocumentElement.InnerText);
+		}
+
+		[Fact]
+		public void WithoutAnEncodingTheTitleNamesNoneAndFilesHaveNoEncodingAttribute()
+		{
+			string folder = TestWorkspace.NewFolder();
+			Workspace.modified = false;
+			FormMain main = new FormMain(new string[] { "none" });
+			try
+			{
+				main.SetTitle("a.wisp");
+				FormMain.publishPath = folder;
+				FileSsids file = new FileSsids();
+				file.FileName = "ssids.xml";
+
+				Assert.Equal(SR.WispBuilder + " - a.wisp", main.Text);
+				Assert.Equal("", file.Publish());
+				Assert.StartsWith("<?xml version=\"1.0\"?>", File.ReadAllText(Path.Combine(folder, "ssids.xml")));
+			}
+			finally
+			{
+				Workspace.xmlEncoding = Encoding.UTF8;
+			}
+		}
+	}
+}
