@@ -978,7 +978,10 @@ namespace WispBuilder
 			Cursor.Current = Cursors.WaitCursor;
 			treeView.BeginUpdate();
 	
+			// Mono collapses the nodes it clears, which must not count as the user's collapsing.
+			treeView.AfterCollapse -= new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCollapse);
 			treeView.Nodes.Clear();
+			treeView.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCollapse);
 	
 			TreeNode masterNode = new TreeNode(SR.FriendlyMaster);
 			int nodeIndex = treeView.Nodes.Add(masterNode);

@@ -290,6 +290,7 @@ namespace WispBuilder
 
 			Workspace.modified = true;
 			comboBox.Add(textBoxEntry.Text, false);
+			textBoxEntry.Text = "";
 			RefreshList();
 		}
 

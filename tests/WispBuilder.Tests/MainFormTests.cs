@@ -57,6 +57,20 @@ namespace WispBuilder.Tests
 		}
 
 		[Fact]
+		public void RebuildingTheTreeKeepsOnlyTheNodesTheUserCollapsed()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			main.treeView.Nodes[1].Nodes[0].Collapse();
+
+			main.TreeViewLoad(false);
+
+			Assert.Equal(new string[] { SR.FriendlyWelcome }, new System.Collections.ArrayList(workspace.collapsedTreeNodes).ToArray());
+			Assert.True(main.treeView.Nodes[0].IsExpanded);
+			Assert.False(main.treeView.Nodes[1].Nodes[0].IsExpanded);
+		}
+
+		[Fact]
 		public void LocationsAddedEditedAndRemovedArePublished()
 		{
 			string folder = TestWorkspace.NewFolder();
