@@ -75,6 +75,12 @@ namespace WispBuilder
 			this.subFileBeingEdited = fileToEdit;
 			this.extraField = (int)extraField;
 
+			// Handlers from an earlier Init are detached first, so filling the fields for this
+			// file does not mark it modified.
+			textBoxFileName.TextChanged -= new EventHandler(this.textBoxFileName_TextChanged);
+			textBoxURL.TextChanged -= new EventHandler(this.textBoxURL_TextChanged);
+			textBoxPostTo.TextChanged -= new EventHandler(this.textBoxPostTo_TextChanged);
+
 			switch(extraField)
 			{
 				case eEXTRA_FIELD.eVERSION:

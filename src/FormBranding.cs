@@ -71,12 +71,17 @@ namespace WispBuilder
 			this.fileInformation_Control1.Init(this.workspaceBeingEdited, this.brandingFileBeingEdited,
 				            FileInformation_Control.eEXTRA_FIELD.eVERSION);
 
+			this.textBoxFriendlyName.TextChanged			-= new System.EventHandler(this.textBoxFriendlyName_TextChanged);
+			this.textBoxServiceDescription.TextChanged		-= new System.EventHandler(this.textBoxServiceDescription_TextChanged);
+			this.textBoxPostConnected.TextChanged			-= new System.EventHandler(this.textBoxPostConnected_TextChanged);
 			this.textBoxFriendlyName.Text			= this.brandingFileBeingEdited.friendlyName;
 			this.textBoxServiceDescription.Text		= this.brandingFileBeingEdited.serviceDescription;
 			this.textBoxPostConnected.Text			= this.brandingFileBeingEdited.postConnectedAction;
 			// The image handlers are attached before the stored names are assigned, so setting the
 			// text loads the previews. Assigning an empty name to the empty box fires no
 			// TextChanged, so no handler runs for it.
+			this.textBoxFileNameBitmapLogo.TextChanged -= new EventHandler(textBoxFileNameBitmapLogo_TextChanged);
+			this.textBoxFileNameBitmapHeader.TextChanged -= new EventHandler(textBoxFileNameBitmapHeader_TextChanged);
 			this.textBoxFileNameBitmapLogo.TextChanged += new EventHandler(textBoxFileNameBitmapLogo_TextChanged);
 			this.textBoxFileNameBitmapHeader.TextChanged += new EventHandler(textBoxFileNameBitmapHeader_TextChanged);
 			this.textBoxFileNameBitmapLogo.Text		= this.brandingFileBeingEdited.fileNameForImageLogo;

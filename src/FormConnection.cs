@@ -88,7 +88,14 @@ namespace WispBuilder
 
 			this.fileInformation_Control1.Init(workspaceBeingEdited, connectionFileBeingEdited, FileInformation_Control.eEXTRA_FIELD.eVERSION);
 
-			// initialize the controls
+			// initialize the controls, with the handlers of an earlier Init detached
+			this.textBoxServers.TextChanged -= new EventHandler(textBoxServers_TextChanged);
+			this.checkBoxServerValidation.CheckedChanged -= new EventHandler(checkBoxServerValidation_CheckedChanged);
+			this.checkBoxEnableServers.CheckedChanged -= new EventHandler(checkBoxEnableServers_CheckedChanged);
+			this.textBoxName.TextChanged -= new EventHandler(textBoxName_TextChanged);
+			this.checkBoxDisableUserPromptForServerValidation.CheckedChanged -= new EventHandler(checkBoxDisableUserPromptForServerValidation_CheckedChanged);
+			this.checkBoxFastReconnect.CheckedChanged -= new EventHandler(checkBoxFastReconnect_CheckedChanged);
+			this.textBoxCert.KeyDown -= new System.Windows.Forms.KeyEventHandler(textBoxCert_KeyDown);
 			this.checkBoxDisableUserPromptForServerValidation.Checked = this.connectionFileBeingEdited.disableUserPromptForServerValidation;
 			// These assignments run before the TextChanged and CheckedChanged handlers below are
 			// attached. Moving them after would fire those handlers and flag an unchanged file as

@@ -62,10 +62,12 @@ namespace WispBuilder {
 			labelTTL.Text = SR.TTL;
 
 			fileInformation_Control1.Init(workspaceBeingEdited, fileMasterBeingEdited, FileInformation_Control.eEXTRA_FIELD.eNONE);
+			textBoxDomainName.TextChanged	-= new System.EventHandler(this.textBoxDomainName_TextChanged);
+			textBoxTTL.TextChanged			-= new System.EventHandler(this.textBoxTTL_TextChanged);
 			textBoxDomainName.Text = fileMasterBeingEdited.masterDomainName;
 			textBoxTTL.Text = fileMasterBeingEdited.masterTTL.ToString();
-			// These handlers are attached only after the boxes are filled, so loading the stored
-			// values does not mark the file as modified.
+			// These handlers are detached while the boxes are filled and attached again after, so
+			// loading the stored values does not mark the file as modified.
 			textBoxDomainName.TextChanged	+= new System.EventHandler(this.textBoxDomainName_TextChanged);
 			textBoxTTL.TextChanged			+= new System.EventHandler(this.textBoxTTL_TextChanged);
 

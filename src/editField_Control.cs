@@ -48,6 +48,14 @@ namespace WispBuilder {
         public void Init(Workspace workspaceToEdit, editField_t editField) {
             workspaceBeingEdited = workspaceToEdit;
             this.editField = editField;
+            textBoxValue.TextChanged -= new EventHandler(textBoxValue_TextChanged);
+            textBoxHint.TextChanged -= new EventHandler(textBoxHint_TextChanged);
+            textBoxError.TextChanged -= new EventHandler(textBoxError_TextChanged);
+            checkBoxDisplayed.CheckedChanged -= new EventHandler(checkBoxDisplayed_CheckedChanged);
+            checkBoxRequired.CheckedChanged -= new EventHandler(checkBoxRequired_CheckedChanged);
+            checkBoxReadOnly.CheckedChanged -= new EventHandler(checkBoxReadOnly_CheckedChanged);
+            numBoxMaxLen.ValueChanged -= new EventHandler(numBoxMaxLen_ValueChanged);
+            numBoxMaxLen.TextChanged -= new EventHandler(numBoxMaxLen_ValueChanged);
             groupBox.Text = this.editField.name;
             textBoxValue.Text = this.editField.content;
             textBoxHint.Text = this.editField.hint;
@@ -60,9 +68,9 @@ namespace WispBuilder {
             checkBoxDisplayed.Checked = this.editField.displayed;
             DisplayedUpdate();
 
-            // Change handlers are attached only after the controls are filled, so loading a field
-            // does not write it back or mark the project as changed; Init should therefore be
-            // called once per instance, or the handlers fire twice.
+            // Change handlers are detached above and attached only after the controls are filled,
+            // so loading a field does not write it back or mark the project as changed, however
+            // often Init runs.
             textBoxValue.TextChanged += new EventHandler(textBoxValue_TextChanged);
             textBoxHint.TextChanged += new EventHandler(textBoxHint_TextChanged);
             textBoxError.TextChanged += new EventHandler(textBoxError_TextChanged);

@@ -53,14 +53,21 @@ namespace WispBuilder
 
         /// <summary>
         /// Fills the inputs first and subscribes the change handlers afterwards, so loading values
-        /// does not set Workspace.modified or write back into the field. The handlers are added
-        /// every call, so a second Init on one instance would attach them twice.
+        /// does not set Workspace.modified or write back into the field. The handlers of an
+        /// earlier call are removed first, so each stays attached once.
         /// </summary>
         public void Init(Workspace workspaceToEdit, nonReadOnlyEditField_t editField)
         {
             this.workspaceBeingEdited = workspaceToEdit;
             this.editField = editField;
 
+            textBoxValue.TextChanged -= new EventHandler(textBoxValue_TextChanged);
+            textBoxHint.TextChanged -= new EventHandler(textBoxHint_TextChanged);
+            textBoxError.TextChanged -= new EventHandler(textBoxError_TextChanged);
+            checkBoxDisplayed.CheckedChanged -= new EventHandler(checkBoxDisplayed_CheckedChanged);
+            checkBoxRequired.CheckedChanged -= new EventHandler(checkBoxRequired_CheckedChanged);
+            numBoxMaxLen.ValueChanged -= new EventHandler(numBoxMaxLen_ValueChanged);
+            numBoxMaxLen.TextChanged -= new EventHandler(numBoxMaxLen_ValueChanged);
             groupBox.Text = this.editField.name;
             textBoxValue.Text = this.editField.content;
             textBoxHint.Text = this.editField.hint;

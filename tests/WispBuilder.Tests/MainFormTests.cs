@@ -20,7 +20,8 @@ namespace WispBuilder.Tests
 			{
 				Select(main, node);
 				Control.ControlCollection shown = ((Panel)TestWorkspace.Field(main, "panelMain")).Controls;
-				Assert.True(shown.Count == 1, node.Text);
+				Assert.True(shown.Count == 1, node.FullPath);
+				Assert.False(Workspace.modified, node.FullPath);
 				editors.Add(shown[0].GetType().Name);
 				SelectEveryNode(main, node.Nodes, editors);
 			}
@@ -42,15 +43,27 @@ namespace WispBuilder.Tests
 		}
 
 		[Fact]
-		public void EveryTreeNodeOpensItsEditor()
+		public void EveryTreeNodeOpensItsEditorAndOpeningOneChangesNothing()
 		{
+			string folder = TestWorkspace.NewFolder();
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
+			TestWorkspace.FillPanels(workspace.panelCollection, folder);
+			workspace.panelCollection.Add(workspace.panelCollection.panelPromo, "Summer");
 			workspace.languagesSupported.AddNew("fr");
+			foreach (LanguageSupported language in workspace.languagesSupported)
+			{
+				TestWorkspace.FillLanguage(language, folder);
+				// The branding editor marks its file modified when it loads an image's preview.
+				language.fileBranding.fileNameForImageLogo = language.fileBranding.fileNameForImageHeader = "";
+			}
 			main.TreeViewLoad(true);
+			Workspace.modified = false;
 			SortedSet<string> editors = new SortedSet<string>();
 
 			SelectEveryNode(main, main.treeView.Nodes, editors);
+
+			Assert.False(workspace.GetLanguageSupported("fr").fileConnection.Modified);
 
 			Assert.Equal("FormAllPanels FormBranding FormConnection FormHelp FormLanguage FormLocation FormMaster FormPanelBilling FormPanelContact FormPanelCoupon FormPanelCredentials FormPanelCreditCard FormPanelFinish FormPanelPersonal FormPanelPlan FormPanelPost FormPanelPrivacy FormPanelPromo FormPanelTerms FormPanelWelcome FormSsid FormWizard FormWizardN FormWizardPanels",
 				string.Join(" ", editors));
