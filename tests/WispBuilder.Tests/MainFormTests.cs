@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace WispBuilder.Tests
@@ -150,6 +151,79 @@ namespace WispBuilder.Tests
 			Assert.True(file.Modified);
 			Assert.Equal("", file.Publish());
 			Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("Help page")), TestWorkspace.Load(folder, "help.xml").DocumentElement.InnerText);
+		}
+
+		/// <summary>
+		/// Writes a program into folder that copies the file it is started with to seen.xml there.
+		/// </summary>
+		static string Viewer(string folder, string name)
+		{
+			string path = TestWorkspace.WriteFile(folder, name, "#!/bin/sh\ncp \"$1\" \"$0.tmp\" && mv \"$0.tmp\" " + folder + "/seen.xml\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
+			return path;
+		}
+
+		static string Seen(string folder)
+		{
+			string seen = Path.Combine(folder, "seen.xml");
+			for (int wait = 0; wait < 100 && !File.Exists(seen); wait++)
+				System.Threading.Thread.Sleep(100);
+			return File.ReadAllText(seen);
+		}
+
+		static FormMain StartFilled(string folder, out LanguageSupported english)
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			FormMain.publishPath = folder;
+			TestWorkspace.FillPanels(workspace.panelCollection, folder);
+			english = workspace.GetLanguageSupported("en");
+			TestWorkspace.FillLanguage(english, folder);
+			main.TreeViewLoad(false);
+			return main;
+		}
+
+		[Fact]
+		public void PreviewXmlShowsThePublishedFileInTheBrowserAndTheFileKeepsItsName()
+		{
+			string folder = TestWorkspace.NewFolder();
+			LanguageSupported english;
+			FormMain main = StartFilled(folder, out english);
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(en)/" + SR.FriendlySsids));
+			Viewer(folder, "IExplore.exe");
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+			try
+			{
+				TestWorkspace.Click(main, "menuItemPreviewXml_Click");
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+
+			string seen = Seen(folder);
+			Assert.Contains("Cafe-en", seen);
+			Assert.Equal("", english.fileSsids.Publish());
+			Assert.Equal(seen, File.ReadAllText(Path.Combine(folder, "en/ssids.xml")));
+		}
+
+		[Fact]
+		public void PreviewWizardShowsTheSignupFileWithItsPanelsInTheSignupWizard()
+		{
+			string folder = TestWorkspace.NewFolder();
+			LanguageSupported english;
+			FormMain main = StartFilled(folder, out english);
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(en)/" + SR.FriendlyWizard + "/" + SR.FriendlySignup));
+			TestWorkspace.SetField(main, "wizardLocation", Viewer(folder, "SignupWizard.exe"));
+
+			TestWorkspace.Click(main, "menuItemPreviewWizard_Click");
+
+			XmlDocument seen = new XmlDocument();
+			seen.LoadXml(Seen(folder));
+			Assert.Equal("purpose postToUrl panel-welcome panel-plan panel-promotion panel-personal panel-contact panel-privacy panel-creditcard panel-billing panel-coupon panel-credentials panel-terms panel-post panel-finish",
+				TestWorkspace.Children(seen));
+			Assert.Equal("en/signup.xml", english.fileWizard.fileSignup.FileName);
 		}
 
 		[Fact]

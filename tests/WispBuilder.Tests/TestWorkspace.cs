@@ -192,6 +192,11 @@ namespace WispBuilder.Tests
 			return ((FieldInfo)Member(owner, name, typeof(FieldInfo))).GetValue(owner);
 		}
 
+		public static void SetField(object owner, string name, object value)
+		{
+			((FieldInfo)Member(owner, name, typeof(FieldInfo))).SetValue(owner, value);
+		}
+
 		public static void Call(object owner, string method, params object[] args)
 		{
 			((MethodInfo)Member(owner, method, typeof(MethodInfo))).Invoke(owner, args);
