@@ -353,14 +353,18 @@ namespace WispBuilder
 	}
 
 	/// -------------------------------------------------------------------------------------
-	/// A billing panel
+	/// A panel of the general fields alone (title, subtitle and body), published under the
+	/// element name that its subclass gives, with its name as the id
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelBilling : WizardSubPanel
+	public abstract class PanelGeneral : WizardSubPanel
 	{
-		public PanelBilling()
+		private String elementName;
+
+		protected PanelGeneral(int order, String elementName)
 		{
-			panelOrder = 8;
+			panelOrder = order;
+			this.elementName = elementName;
 		}
 
 		/// <summary>
@@ -370,11 +374,22 @@ namespace WispBuilder
 		/// <returns>empty string if no error, else error message</returns>
 		public override String Publish(XmlTextWriter xmlDoc)
 		{
-			xmlDoc.WriteStartElement("panel-billing");
+			xmlDoc.WriteStartElement(elementName);
 			xmlDoc.WriteAttributeString("id", panelName);
 			PublishGeneral(xmlDoc);
 			xmlDoc.WriteEndElement();
 			return "";
+		}
+	}
+
+	/// -------------------------------------------------------------------------------------
+	/// A billing panel
+	/// -------------------------------------------------------------------------------------
+	[Serializable]
+	public class PanelBilling : PanelGeneral
+	{
+		public PanelBilling() : base(8, "panel-billing")
+		{
 		}
 	}
 
@@ -382,25 +397,10 @@ namespace WispBuilder
 	/// A coupon panel
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelCoupon : WizardSubPanel
+	public class PanelCoupon : PanelGeneral
 	{
-		public PanelCoupon()
+		public PanelCoupon() : base(9, "panel-coupon")
 		{
-			panelOrder = 9;
-		}
-
-		/// <summary>
-		/// publish this panel to the passed writer
-		/// </summary>
-		/// <param name="xmlDoc">where to publish to</param>
-		/// <returns>empty string if no error, else error message</returns>
-		public override String Publish(XmlTextWriter xmlDoc)
-		{
-			xmlDoc.WriteStartElement("panel-coupon");
-			xmlDoc.WriteAttributeString("id", panelName);
-			PublishGeneral(xmlDoc);
-			xmlDoc.WriteEndElement();
-			return "";
 		}
 	}
 
@@ -408,25 +408,10 @@ namespace WispBuilder
 	/// A credentials panel
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelCredentials : WizardSubPanel
+	public class PanelCredentials : PanelGeneral
 	{
-		public PanelCredentials()
+		public PanelCredentials() : base(10, "panel-credentials")
 		{
-			panelOrder = 10;
-		}
-
-		/// <summary>
-		/// publish this panel to the passed writer
-		/// </summary>
-		/// <param name="xmlDoc">where to publish to</param>
-		/// <returns>empty string if no error, else error message</returns>
-		public override String Publish(XmlTextWriter xmlDoc)
-		{
-			xmlDoc.WriteStartElement("panel-credentials");
-			xmlDoc.WriteAttributeString("id", panelName);
-			PublishGeneral(xmlDoc);
-			xmlDoc.WriteEndElement();
-			return "";
 		}
 	}
 
@@ -434,25 +419,10 @@ namespace WispBuilder
 	/// A terms panel
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelTerms : WizardSubPanel
+	public class PanelTerms : PanelGeneral
 	{
-		public PanelTerms()
+		public PanelTerms() : base(11, "panel-terms")
 		{
-			panelOrder = 11;
-		}
-
-		/// <summary>
-		/// publish this panel to the passed writer
-		/// </summary>
-		/// <param name="xmlDoc">where to publish to</param>
-		/// <returns>empty string if no error, else error message</returns>
-		public override String Publish(XmlTextWriter xmlDoc)
-		{
-			xmlDoc.WriteStartElement("panel-terms");
-			xmlDoc.WriteAttributeString("id", panelName);
-			PublishGeneral(xmlDoc);
-			xmlDoc.WriteEndElement();
-			return "";
 		}
 	}
 
@@ -460,25 +430,10 @@ namespace WispBuilder
 	/// A post panel
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelPost : WizardSubPanel
+	public class PanelPost : PanelGeneral
 	{
-		public PanelPost()
+		public PanelPost() : base(12, "panel-post")
 		{
-			panelOrder = 12;
-		}
-
-		/// <summary>
-		/// publish this panel to the passed writer
-		/// </summary>
-		/// <param name="xmlDoc">where to publish to</param>
-		/// <returns>empty string if no error, else error message</returns>
-		public override String Publish(XmlTextWriter xmlDoc)
-		{
-			xmlDoc.WriteStartElement("panel-post");
-			xmlDoc.WriteAttributeString("id", panelName);
-			PublishGeneral(xmlDoc);
-			xmlDoc.WriteEndElement();
-			return "";
 		}
 	}
 
@@ -486,25 +441,10 @@ namespace WispBuilder
 	/// A finish panel
 	/// -------------------------------------------------------------------------------------
 	[Serializable]
-	public class PanelFinish : WizardSubPanel
+	public class PanelFinish : PanelGeneral
 	{
-		public PanelFinish()
+		public PanelFinish() : base(13, "panel-finish")
 		{
-			panelOrder = 13;
-		}
-
-		/// <summary>
-		/// publish this panel to the passed writer
-		/// </summary>
-		/// <param name="xmlDoc">where to publish to</param>
-		/// <returns>empty string if no error, else error message</returns>
-		public override String Publish(XmlTextWriter xmlDoc)
-		{
-			xmlDoc.WriteStartElement("panel-finish");
-			xmlDoc.WriteAttributeString("id", panelName);
-			PublishGeneral(xmlDoc);
-			xmlDoc.WriteEndElement();
-			return "";
 		}
 	}
 }
