@@ -44,6 +44,7 @@ namespace WispBuilder
 
 			// The version is bumped before writing, so a failed write still advances it.
 			IncrementVersionIfNeeded();
+			String fileErrors = "";
 			try
 			{
 				// first word out needed directories so can write this
@@ -61,9 +62,9 @@ namespace WispBuilder
 				{
 					xmlDoc.WriteStartElement("MHTML");
 					String encodedFile = "";
-					// The source file is read and encoded here, so a missing or unreadable file
-					// surfaces as a publish error through the catch below.
-					Tools.EncodeXmlFile(fileNameOfMHTML, out encodedFile);
+					// The source file is read and encoded here. A missing or unreadable file
+					// surfaces as a publish error, and the element is still closed.
+					fileErrors = Tools.EncodeXmlFile(fileNameOfMHTML, out encodedFile);
 					xmlDoc.WriteString(encodedFile);
 					xmlDoc.WriteEndElement();
 				}
@@ -77,6 +78,8 @@ namespace WispBuilder
 				errorMessage += ex.Message + "\n";
 				return errorMessage;
 			}
+			if (fileErrors != "")
+				return SR.ErrorTabLanguage + SR.ErrorXmlFile(SR.FriendlyHelp) + SR.ErrorTabLanguage + SR.ErrorTabFile + fileErrors;
 			return "";
 		}
 	}

@@ -916,10 +916,10 @@ namespace WispBuilder
 		// There is always a workspace file open, so we do all the "new" stuff in this function.
 		//
 		//
-		private void ResetFile()
+		private bool ResetFile()
 		{
 			// There is always a workspace open, so New, Open and start-up all pass through here.
-			// Cancel keeps the current workspace untouched.
+			// Cancel keeps the current workspace untouched and returns false.
 			if(Workspace.modified)
 			{
 				DialogResult result = MessageBox.Show(SR.ExitDialogText, SR.WispBuilder,
@@ -932,9 +932,11 @@ namespace WispBuilder
 						Save();
 						break;
 					case DialogResult.Cancel:
-						return;
+						return false;
 				}
 			}
+			// The fresh workspace counts as unchanged.
+			Workspace.modified = false;
 			workspace.Reset();
 	
 			fileNameCurrentWispFile = "";
@@ -950,6 +952,7 @@ namespace WispBuilder
 			this.menuItemProperties.Enabled = true;
 			this.menuItemPublish.Enabled = true;
 			TreeViewLoad(true);
+			return true;
 		}
 	
 		public void SetTitle(string currentFile)
@@ -1179,8 +1182,9 @@ namespace WispBuilder
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// ResetFile runs first so that unsaved changes are offered for saving. A Cancel
-				// there only returns from ResetFile, so loading still goes ahead.
-				ResetFile();
+				// there keeps the current workspace and opens nothing.
+				if(!ResetFile())
+					return;
 				this.fileNameCurrentWispFile = openFileDialog.FileName;
 				SetTitle(this.fileNameCurrentWispFile);
 				try
@@ -1207,6 +1211,8 @@ namespace WispBuilder
 				this.panelMain.Controls.Add(formMaster);
 				menuItemProperties.Enabled = true;
 				this.menuItemPublish.Enabled = true;
+				// The file just opened counts as unchanged.
+				Workspace.modified = false;
 			}
 		}
 		

@@ -206,6 +206,8 @@ namespace WispBuilder {
 				{
 
 					panelList.Remove(workspaceBeingEdited.panelCollection.Get(panelList, selected));
+					// An empty selection leaves the step out of the plan or wizard file.
+					ChangeSelections(selected, "");
 
 				}
 
@@ -315,16 +317,26 @@ namespace WispBuilder {
 
 		/// <summary>
 		/// Renames the panel, keeps the list sorted, and changes every selection that named the
-		/// old name: welcome and plan panels are selected by the three wizard files of each
-		/// language, the other panels by the plans of every plan panel.
+		/// old name.
 		/// </summary>
 		private void RenamePanel(string oldName, string newName)
 		{
 
-			PanelColl panels = workspaceBeingEdited.panelCollection;
-
-			panels.Get(panelList, oldName).panelName = newName;
+			workspaceBeingEdited.panelCollection.Get(panelList, oldName).panelName = newName;
 			panelList.Sort();
+			ChangeSelections(oldName, newName);
+
+		}
+
+		/// <summary>
+		/// Changes every selection that named the old name: welcome and plan panels are selected
+		/// by the three wizard files of each language, the other panels by the plans of every
+		/// plan panel.
+		/// </summary>
+		private void ChangeSelections(string oldName, string newName)
+		{
+
+			PanelColl panels = workspaceBeingEdited.panelCollection;
 
 			if (panelList == panels.panelWelcome || panelList == panels.panelPlan) 
 			{

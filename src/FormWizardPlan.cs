@@ -11,11 +11,6 @@ namespace WispBuilder
  /// </summary>
  public class FormWizardPlan : System.Windows.Forms.Form
   {
-   /// <summary>
-   /// Set to true by every edit handler below. This class never clears it.
-   /// </summary>
-   public bool modified = false;
-
    Workspace workspaceBeingEdited;
 
    WizardPlan planBeingEdited;
@@ -664,49 +659,49 @@ namespace WispBuilder
    /// </summary>
    private void comboBoxPromo_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedPromo = comboBoxPromo.Text;
     }
 
    private void comboBoxPersonal_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedPersonal = comboBoxPersonal.Text;
     }
 
    private void comboBoxContact_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedContact = comboBoxContact.Text;
     }
 
    private void comboBoxPrivacy_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedPrivacy = comboBoxPrivacy.Text;
     }
 
    private void comboBoxBilling_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedBilling = comboBoxBilling.Text;
     }
 
    private void comboBoxCreditCard_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedCreditCard = comboBoxCreditCard.Text;
     }
 
    private void comboBoxCoupon_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedCoupon = comboBoxCoupon.Text;
     }
 
    private void comboBoxCredentials_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedCredentials = comboBoxCredentials.Text;
     }
 
@@ -716,19 +711,19 @@ namespace WispBuilder
    /// </summary>
    private void comboBoxTerms_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedTerms = CheckWizardNRequiredBySchema(comboBoxTerms.Text);
     }
 
    private void comboBoxPost_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedPost = CheckWizardNRequiredBySchema(comboBoxPost.Text);
     }
 
    private void comboBoxFinish_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.selectedFinish = CheckWizardNRequiredBySchema(comboBoxFinish.Text);
     }
 
@@ -746,31 +741,31 @@ namespace WispBuilder
    /// </summary>
    private void textBoxTitle_TextChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.title = textBoxTitle.Text;
     }
 
    private void textBoxCategory_TextChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.category = textBoxCategory.Text;
     }
 
    private void textBoxDescription_TextChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.description = textBoxDescription.Text;
     }
 
    private void textBoxFullDescription_TextChanged(object sender, System.EventArgs e)
     {
-     this.modified = true;
+     Workspace.modified = true;
      this.planBeingEdited.fullDescription = textBoxFullDescription.Text;
     }
 
    /// <summary>
    /// Setting the text box raises textBoxFullDescription_TextChanged, which stores the chosen path
-   /// in fullDescription and sets modified. If the dialog is cancelled, nothing changes.
+   /// in fullDescription and marks the workspace modified. If the dialog is cancelled, nothing changes.
    /// </summary>
    private void buttonBrowseForMHTML_Click(object sender, System.EventArgs e)
     {

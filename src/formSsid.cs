@@ -108,7 +108,11 @@ namespace WispBuilder
 			fileSsidBeingEdited = fileSsidsToEdit;
 			fileInformation_Control1.Init(workspaceBeingEdited, fileSsidBeingEdited, FileInformation_Control.eEXTRA_FIELD.eVERSION);
 
+			// Filling the table moves the grid's editing text box, whose handlers would save the
+			// half-filled table into the file being loaded.
+			DisableTextChanged();
 			LoadGrid();
+			EnableTextChanged();
 			SetEnabled(!workspaceBeingEdited.formMain.subFileBeingEdited.sameAsEnglish);
 			this.comboBoxConnection.Visible = false;
 			this.comboBoxEncryption.Visible = false;
@@ -127,6 +131,7 @@ namespace WispBuilder
 			dataGrid.CurrentCell = new DataGridCell(0,0);
 			EnableTextChanged();
 			dataGrid.CurrentCellChanged += new System.EventHandler(this.dataGrid_CurrentCellChanged);
+			dataGrid.Enter -= new System.EventHandler(this.dataGrid_Enter);
 			dataGrid.Enter += new System.EventHandler(this.dataGrid_Enter);
 		}
 
@@ -404,6 +409,9 @@ namespace WispBuilder
 
 		private void EnableTextChanged()
 		{
+			// A placeholder row added inside the cell-change handler raises that handler again,
+			// so enabling twice must still leave one subscription.
+			DisableTextChanged();
 			this.dataGridTextBoxColumnIeee8021x.TextBox.TextChanged += new System.EventHandler(this.ieee8021xTextBox_TextChanged);
 			this.dataGridTextBoxColumnKeyIndex.TextBox.TextChanged += new System.EventHandler(this.keyIndexTextBox_TextChanged);
 			this.dataGridTextBoxColumnNon8021xUrl.TextBox.TextChanged += new System.EventHandler(this.non8021xUrlTextBox_TextChanged);
@@ -429,10 +437,12 @@ namespace WispBuilder
 			fileSsidBeingEdited.ssids.Clear();
 			FileSsids.Ssid ssid;
 			// Every column's DefaultValue is "", so new and placeholder rows hold strings; a
-			// DBNull cell would make the string casts throw. Untouched placeholder rows are saved
-			// as all-empty entries.
+			// DBNull cell would make the string casts throw. The untouched placeholder row is not
+			// an SSID the user entered, so it is not saved.
 			foreach(DataRow row in dataTable.Rows)
 			{
+				if(row == lastRowAdded && !lastRowAddedModified)
+					continue;
 				ssid = new FileSsids.Ssid((string)row.ItemArray[dataTable.Columns.IndexOf(dataColumnSsid)],
 					(string)row.ItemArray[dataTable.Columns.IndexOf(dataColumnPriority)],
 					(string)row.ItemArray[dataTable.Columns.IndexOf(dataColumnConnection)],

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -120,6 +121,8 @@ namespace WispBuilder.Tests
 		{
 			Workspace.modified = false;
 			FormMain main = new FormMain();
+			// Disposing the main form exits the application, which would end a later test's dialogs.
+			GC.SuppressFinalize(main);
 			TestWorkspace.Call(main, "ResetFile");
 			workspace = (Workspace)TestWorkspace.Field(main, "workspace");
 			return main;
@@ -160,6 +163,8 @@ namespace WispBuilder.Tests
 			TestWorkspace.Click(form, "buttonDelete_Click");
 			Assert.Single(workspace.panelCollection.panelTerms);
 			Assert.DoesNotContain("Full terms", TreeTexts(main.treeView.Nodes));
+			Assert.Equal("", premium.selectedTerms);
+			Assert.Equal("", workspace.GetLanguageSupported("en").fileWizard.fileSignup.Publish());
 		}
 
 		internal static string TreeTexts(TreeNodeCollection nodes)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -151,6 +152,9 @@ namespace WispBuilder.Tests
 			Assert.True(file.Modified);
 			Assert.Equal("", file.Publish());
 			Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("Help page")), TestWorkspace.Load(folder, "help.xml").DocumentElement.InnerText);
+
+			File.Delete(Path.Combine(folder, "help.mht"));
+			Assert.Contains(SR.ErrorBase64, file.Publish());
 		}
 
 		/// <summary>
@@ -226,12 +230,142 @@ namespace WispBuilder.Tests
 			Assert.Equal("en/signup.xml", english.fileWizard.fileSignup.FileName);
 		}
 
+		/// <summary>
+		/// Runs action and answers the modal dialogs it shows in turn, as a user would.
+		/// </summary>
+		static void Answer(Action action, params DialogResult[] answers)
+		{
+			Queue<DialogResult> queue = new Queue<DialogResult>(answers);
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Modal && form.Visible && form.DialogResult == DialogResult.None && queue.Count > 0)
+					{
+						DialogResult answer = queue.Dequeue();
+						// A file dialog takes its file name only through its own OK button.
+						if (answer == DialogResult.OK)
+							form.AcceptButton.PerformClick();
+						else
+							form.DialogResult = answer;
+						return;
+					}
+				}
+			};
+			timer.Start();
+			action();
+			timer.Dispose();
+			Assert.Empty(queue);
+		}
+
+		static string SaveAsFile(FormMain main, string folder)
+		{
+			string saved = Path.Combine(folder, "saved.wisp");
+			TestWorkspace.SetField(main, "fileNameCurrentWispFile", saved);
+			TestWorkspace.Call(main, "Save");
+			return saved;
+		}
+
+		[Fact]
+		public void OpenCancelledAtTheSavePromptKeepsTheWorkspaceAndItsTitle()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			string saved = SaveAsFile(main, TestWorkspace.NewFolder());
+			TestWorkspace.SetField(main, "fileNameCurrentWispFile", "");
+			workspace.fileMaster.masterDomainName = "typed.example";
+			Workspace.modified = true;
+			((OpenFileDialog)TestWorkspace.Field(main, "openFileDialog")).FileName = saved;
+
+			Answer(() => TestWorkspace.Call(main, "Open"), DialogResult.OK, DialogResult.Cancel);
+
+			Assert.Same(workspace, TestWorkspace.Field(main, "workspace"));
+			Assert.Equal("typed.example", workspace.fileMaster.masterDomainName);
+			Assert.Equal(SR.WispBuilder, main.Text);
+			Assert.True(Workspace.modified);
+		}
+
+		[Fact]
+		public void NewAnsweredNoAndOpenLeaveAnUnchangedWorkspace()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			string saved = SaveAsFile(main, TestWorkspace.NewFolder());
+			Workspace.modified = true;
+
+			Answer(() => TestWorkspace.Call(main, "ResetFile"), DialogResult.No);
+			Assert.False(Workspace.modified);
+
+			((OpenFileDialog)TestWorkspace.Field(main, "openFileDialog")).FileName = saved;
+			Answer(() => TestWorkspace.Call(main, "Open"), DialogResult.OK);
+			Assert.Equal(SR.WispBuilder + " - " + saved, main.Text);
+			Assert.False(Workspace.modified);
+		}
+
+		[Fact]
+		public void APlanStepChosenOnItsTabIsOfferedForSavingAndSaved()
+		{
+			string folder = TestWorkspace.NewFolder();
+			LanguageSupported english;
+			FormMain main = StartFilled(folder, out english);
+			PanelColl panels = ((Workspace)TestWorkspace.Field(main, "workspace")).panelCollection;
+			panels.Add(panels.panelCoupon, "Free hour");
+			Workspace.modified = false;
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(en)/" + SR.FriendlyWizard + "/" + SR.FriendlySignup));
+			FormWizardPlan tab = (FormWizardPlan)TestWorkspace.Field(TestWorkspace.Field(main, "formWizardN"), "formWizardPlan");
+			ComboBox coupon = (ComboBox)TestWorkspace.Field(tab, "comboBoxCoupon");
+			coupon.SelectedIndex = coupon.FindStringExact("Free hour");
+			string saved = Path.Combine(folder, "saved.wisp");
+			TestWorkspace.SetField(main, "fileNameCurrentWispFile", saved);
+
+			Answer(() => TestWorkspace.Call(main, "ResetFile"), DialogResult.Yes);
+
+			Assert.Contains("<selectedCoupon>Free hour</selectedCoupon>", File.ReadAllText(saved));
+		}
+
+		[Fact]
+		public void EachLanguagesSsidEditorShowsItsOwnSsidsAndChangesNoneOfThem()
+		{
+			string folder = TestWorkspace.NewFolder();
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			// Shown, as in the program, so that the editor keeps its grid's window between files.
+			main.Show();
+			foreach (string language in new string[] { "fr", "de" })
+				workspace.languagesSupported.AddNew(language);
+			TestWorkspace.FillLanguage(workspace.GetLanguageSupported("en"), folder);
+			TestWorkspace.FillLanguage(workspace.GetLanguageSupported("fr"), folder);
+			main.TreeViewLoad(false);
+
+			foreach (string language in new string[] { "en", "fr", "de", "en", "fr" })
+			{
+				Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(" + language + ")/" + SR.FriendlySsids));
+				FormSsid form = (FormSsid)TestWorkspace.Field(main, "formSsid");
+				TestWorkspace.Call(form, "dataGrid_Enter", form, EventArgs.Empty);
+				form.Refresh();
+				Application.DoEvents();
+				System.Data.DataTable table = (System.Data.DataTable)TestWorkspace.Field(form, "dataTable");
+				Assert.Equal(language == "de" ? "" : "Cafe-" + language, table.Rows[0][0]);
+			}
+
+			foreach (string language in new string[] { "en", "fr", "de" })
+			{
+				ArrayList ssids = workspace.GetLanguageSupported(language).fileSsids.ssids;
+				Assert.Equal(language == "de" ? 0 : 2, ssids.Count);
+				if (language != "de")
+					Assert.Equal("Open-" + language, ((FileSsids.Ssid)ssids[1]).name);
+			}
+		}
+
 		[Fact]
 		public void WithoutAnEncodingTheTitleNamesNoneAndFilesHaveNoEncodingAttribute()
 		{
 			string folder = TestWorkspace.NewFolder();
 			Workspace.modified = false;
 			FormMain main = new FormMain(new string[] { "none" });
+			GC.SuppressFinalize(main);
 			try
 			{
 				main.SetTitle("a.wisp");
