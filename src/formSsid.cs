@@ -683,8 +683,7 @@ namespace WispBuilder
 		{
 			fileSsidBeingEdited.Modified = true;
 			// Writing the cell updates the grid's text box, so the handlers are detached to stop
-			// this method from re-entering itself. Each disable must be matched by exactly one
-			// enable; an extra enable would subscribe twice and run every edit twice.
+			// this method from re-entering itself.
 			DisableTextChanged();
 			// As in the combo box handlers, the new-row position first gets a real DataRow.
 			CreateRowIfInLastRow();
