@@ -1211,7 +1211,8 @@ namespace WispBuilder
 				this.panelMain.Controls.Add(formMaster);
 				menuItemProperties.Enabled = true;
 				this.menuItemPublish.Enabled = true;
-				// The file just opened counts as unchanged.
+				// The file just opened counts as unchanged, though reading a file saved as modified
+				// set the flag again.
 				Workspace.modified = false;
 			}
 		}

@@ -292,6 +292,8 @@ namespace WispBuilder.Tests
 		{
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
+			// A file saved as modified sets the flag again as it is read back.
+			workspace.fileMaster.Modified = true;
 			string saved = SaveAsFile(main, TestWorkspace.NewFolder());
 			Workspace.modified = true;
 
