@@ -74,9 +74,7 @@ namespace WispBuilder
 			}
 			catch(System.Exception ex)
 			{
-				String errorMessage = SR.ErrorTabLanguage + SR.ErrorXmlFile(SR.FriendlyHelp) + SR.ErrorTabLanguage + SR.ErrorTabFile;
-				errorMessage += ex.Message + "\n";
-				return errorMessage;
+				fileErrors = ex.Message + "\n";
 			}
 			if (fileErrors != "")
 				return SR.ErrorTabLanguage + SR.ErrorXmlFile(SR.FriendlyHelp) + SR.ErrorTabLanguage + SR.ErrorTabFile + fileErrors;
