@@ -19,6 +19,12 @@ namespace WispBuilder
 
 		private bool sameAsEnglish;
 
+		/// <summary>
+		/// true while the tabs are cleared and added again, when their selection changes are the tab
+		/// control's own and not the user's choice of plan
+		/// </summary>
+		private bool rebuildingTabs;
+
 		private System.Windows.Forms.ComboBox comboBoxWelcome;
 		private System.Windows.Forms.ComboBox comboBoxPlan;
 		private System.Windows.Forms.TabControl tabControl1;
@@ -103,6 +109,7 @@ namespace WispBuilder
           comboBoxWelcome.SelectedIndex = 0; // the 'requiredbyschema'
         }
 
+        rebuildingTabs = true;
         tabControl1.Controls.Clear();        
 
 				comboBoxPlan.Items.Clear();
@@ -372,6 +379,7 @@ namespace WispBuilder
     /// </summary>
     private void RefreshTabs()
     {
+      rebuildingTabs = true;
       planTabs.Clear();
       // Clearing also removes the two designer tab pages; only the one that applies is added back
       // below.
@@ -413,11 +421,13 @@ namespace WispBuilder
         // Shown for the "required by schema" choice or any name with no matching plan panel.
         tabControl1.Controls.Add(this.tabPageNoPlanPanel);
       }
+      rebuildingTabs = false;
     }
 
 		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-      UpdateSelectedTab();
+      if (!rebuildingTabs)
+        UpdateSelectedTab();
 		}
 
 		private void UpdateSelectedTab()
@@ -442,6 +452,7 @@ namespace WispBuilder
           tabControl1.SelectedTab.Controls.Clear();
           tabControl1.SelectedTab.Controls.Add(formWizardPlan);
           formWizardPlan.SetEnabled(!sameAsEnglish);
+          panelPlan.selectedPlan = tabControl1.SelectedTab.Text;
         }
 			}
 		}

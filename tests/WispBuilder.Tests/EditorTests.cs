@@ -199,10 +199,15 @@ namespace WispBuilder.Tests
 			FormWizardN wizard = new FormWizardN();
 			wizard.TopLevel = false;
 			wizard.Init(workspace, signup);
+			Assert.Equal(SR.DefaultPlanName + "|Silver|" + SR.WizardNAddTab + "|", TabTexts((TabControl)TestWorkspace.Field(wizard, "tabControl1")));
+		}
+
+		internal static string TabTexts(TabControl tabControl)
+		{
 			string tabs = "";
-			foreach (TabPage tab in ((TabControl)TestWorkspace.Field(wizard, "tabControl1")).TabPages)
+			foreach (TabPage tab in tabControl.TabPages)
 				tabs += tab.Text + "|";
-			Assert.Equal(SR.DefaultPlanName + "|Silver|" + SR.WizardNAddTab + "|", tabs);
+			return tabs;
 		}
 	}
 }

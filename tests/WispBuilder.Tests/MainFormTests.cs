@@ -179,6 +179,8 @@ namespace WispBuilder.Tests
 		{
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
+			// Shown, as in the program: a tab control with no window raises no selection change.
+			main.Show();
 			FormMain.publishPath = folder;
 			TestWorkspace.FillPanels(workspace.panelCollection, folder);
 			english = workspace.GetLanguageSupported("en");
@@ -325,6 +327,30 @@ namespace WispBuilder.Tests
 			Answer(() => TestWorkspace.Call(main, "ResetFile"), DialogResult.Yes);
 
 			Assert.Contains("<selectedCoupon>Free hour</selectedCoupon>", File.ReadAllText(saved));
+		}
+
+		[Fact]
+		public void TheChosenPlanTabIsShownAgainAfterAnotherNodeAndAnAddedPlan()
+		{
+			LanguageSupported english;
+			FormMain main = StartFilled(TestWorkspace.NewFolder(), out english);
+			TreeNode signup = Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(en)/" + SR.FriendlyWizard + "/" + SR.FriendlySignup);
+			Workspace.modified = false;
+			Select(main, signup);
+			object wizard = TestWorkspace.Field(main, "formWizardN");
+			TabControl tabs = (TabControl)TestWorkspace.Field(wizard, "tabControl1");
+			tabs.SelectedIndex = 1;
+			Select(main, main.treeView.Nodes[0]);
+			Select(main, signup);
+			Assert.Equal("Premium", tabs.SelectedTab.Text);
+			Assert.False(Workspace.modified);
+
+			tabs.SelectedTab = (TabPage)TestWorkspace.Field(wizard, "tabPageAddPlan");
+			((TextBox)TestWorkspace.Field(wizard, "textBoxPlanName")).Text = "Bronze";
+			TestWorkspace.Click(wizard, "buttonAdd_Click");
+			Assert.Equal("Bronze|" + SR.DefaultPlanName + "|Premium|" + SR.WizardNAddTab + "|", EditorTests.TabTexts(tabs));
+			Assert.Equal("Premium", tabs.SelectedTab.Text);
+			Assert.Equal("Premium", ((TextBox)TestWorkspace.Field(TestWorkspace.Field(wizard, "formWizardPlan"), "textBoxTitle")).Text);
 		}
 
 		[Fact]
