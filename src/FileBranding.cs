@@ -58,62 +58,64 @@ namespace WispBuilder
 				}
 
 				XmlTextWriter xmlDoc;
-				xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("Branding", "http://www.microsoft.com/provisioning/Branding");
+				using (xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
+				{
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("Branding", "http://www.microsoft.com/provisioning/Branding");
 
-				// Missing required fields are reported but the file is still written, so
-				// validation sees the partial document.
-				if (friendlyName.Length > 0)
-				{
-					xmlDoc.WriteElementString("FriendlyName", friendlyName);
-				}
-				else
-				{
-					fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.BrandingFriendlyName);
-				}
+					// Missing required fields are reported but the file is still written, so
+					// validation sees the partial document.
+					if (friendlyName.Length > 0)
+					{
+						xmlDoc.WriteElementString("FriendlyName", friendlyName);
+					}
+					else
+					{
+						fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.BrandingFriendlyName);
+					}
 
-				if (postConnectedAction.Length > 0) 
-					xmlDoc.WriteElementString("PostConnectedAction", postConnectedAction);
+					if (postConnectedAction.Length > 0) 
+						xmlDoc.WriteElementString("PostConnectedAction", postConnectedAction);
 
-				if (serviceDescription.Length > 0)
-				{
-					xmlDoc.WriteElementString("ServiceDescription", serviceDescription);
-				}
-				else
-				{
-					fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.BrandingServiceDescription);
-				}
+					if (serviceDescription.Length > 0)
+					{
+						xmlDoc.WriteElementString("ServiceDescription", serviceDescription);
+					}
+					else
+					{
+						fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.BrandingServiceDescription);
+					}
 
-				if (fileNameForImageLogo.Length > 0)
-				{
-					xmlDoc.WriteStartElement("Logo");
-					// Encoding errors are collected with the others and the element is still
-					// closed, keeping the XML well formed.
-					fileErrors += Tools.EncodeXmlFile(fileNameForImageLogo, out encodedB64Data);
-					xmlDoc.WriteString(encodedB64Data);
+					if (fileNameForImageLogo.Length > 0)
+					{
+						xmlDoc.WriteStartElement("Logo");
+						// Encoding errors are collected with the others and the element is still
+						// closed, keeping the XML well formed.
+						fileErrors += Tools.EncodeXmlFile(fileNameForImageLogo, out encodedB64Data);
+						xmlDoc.WriteString(encodedB64Data);
+						xmlDoc.WriteEndElement();
+					}
+					else 
+					{
+						fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.LogoImage);
+					}
+					if (fileNameForImageHeader.Length > 0)
+					{
+						xmlDoc.WriteStartElement("Header");
+						fileErrors += Tools.EncodeXmlFile(fileNameForImageHeader, out encodedB64Data);
+						xmlDoc.WriteString(encodedB64Data);
+						xmlDoc.WriteEndElement();
+					}
+					else 
+					{
+						fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.WizardImage);
+					}
+
 					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
 				}
-				else 
-				{
-					fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.LogoImage);
-				}
-				if (fileNameForImageHeader.Length > 0)
-				{
-					xmlDoc.WriteStartElement("Header");
-					fileErrors += Tools.EncodeXmlFile(fileNameForImageHeader, out encodedB64Data);
-					xmlDoc.WriteString(encodedB64Data);
-					xmlDoc.WriteEndElement();
-				}
-				else 
-				{
-					fileErrors += SR.ErrorTabLanguage + SR.ErrorTabFile + SR.ErrorRequiredFieldMissing(SR.WizardImage);
-				}
-
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
 			}
 			catch (Exception e)
 			{

@@ -107,58 +107,60 @@ namespace WispBuilder
 				if(!Directory.Exists(path))
 					Directory.CreateDirectory(path);
 
-				XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("Connections", "http://www.microsoft.com/provisioning/EapConnectionPropertiesV1");
-				xmlDoc.WriteStartElement("Connection");
-					xmlDoc.WriteStartElement("Name");
-					xmlDoc.WriteString(name);
-					xmlDoc.WriteEndElement();
-					// The outer Eap element carries type 25 and wraps the PEAP settings.
-					xmlDoc.WriteStartElement("baseEap", "Eap", "http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1");
-						xmlDoc.WriteElementString("Type",				"http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1",	"25");		// peap
-						xmlDoc.WriteStartElement("msPeap", "EapType", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
-							// When server validation is off, the whole ServerValidation block,
-							// including names and trusted roots, is left out.
-							if(enableServerValidation)
-							{
-								xmlDoc.WriteStartElement("msPeap", "ServerValidation", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
-								// Booleans are lowercased because ToString gives "True"/"False"
-								// and the schema expects "true"/"false".
-								xmlDoc.WriteElementString("DisableUserPromptForServerValidation", 
-									"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	disableUserPromptForServerValidation.ToString().ToLower());
-								if(enableServers)
-									xmlDoc.WriteElementString("ServerNames", 
-										"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	serverNames);
-								// Each trusted root becomes its own element, in list order;
-								// duplicates are written as given.
-								foreach(String s in certs)
-									xmlDoc.WriteElementString(				"TrustedRootCA", 
-										"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	s);
-								xmlDoc.WriteEndElement();
-							}
-							xmlDoc.WriteStartElement("msPeap", "FastReconnect", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
-							xmlDoc.WriteString(fastReconnect.ToString().ToLower());
-							xmlDoc.WriteEndElement();
-							// The value "1" is written here as a literal, unlike the lowercase
-							// words used for the other booleans.
-							xmlDoc.WriteElementString("InnerEapOptional", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1", "1");	// true
-
-						// The inner Eap element, type 26, is nested inside the PEAP EapType; the
-						// closing calls below must unwind in the reverse order of these opens.
+				using(XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
+				{
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("Connections", "http://www.microsoft.com/provisioning/EapConnectionPropertiesV1");
+					xmlDoc.WriteStartElement("Connection");
+						xmlDoc.WriteStartElement("Name");
+						xmlDoc.WriteString(name);
+						xmlDoc.WriteEndElement();
+						// The outer Eap element carries type 25 and wraps the PEAP settings.
 						xmlDoc.WriteStartElement("baseEap", "Eap", "http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1");
-							xmlDoc.WriteElementString("Type",				"http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1",	"26");		// mschapv2
-							xmlDoc.WriteElementString("EapType", "http://www.microsoft.com/provisioning/MsChapV2ConnectionPropertiesV1", "");
-						xmlDoc.WriteEndElement();
+							xmlDoc.WriteElementString("Type",				"http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1",	"25");		// peap
+							xmlDoc.WriteStartElement("msPeap", "EapType", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
+								// When server validation is off, the whole ServerValidation block,
+								// including names and trusted roots, is left out.
+								if(enableServerValidation)
+								{
+									xmlDoc.WriteStartElement("msPeap", "ServerValidation", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
+									// Booleans are lowercased because ToString gives "True"/"False"
+									// and the schema expects "true"/"false".
+									xmlDoc.WriteElementString("DisableUserPromptForServerValidation", 
+										"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	disableUserPromptForServerValidation.ToString().ToLower());
+									if(enableServers)
+										xmlDoc.WriteElementString("ServerNames", 
+											"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	serverNames);
+									// Each trusted root becomes its own element, in list order;
+									// duplicates are written as given.
+									foreach(String s in certs)
+										xmlDoc.WriteElementString(				"TrustedRootCA", 
+											"http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1",	s);
+									xmlDoc.WriteEndElement();
+								}
+								xmlDoc.WriteStartElement("msPeap", "FastReconnect", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1");
+								xmlDoc.WriteString(fastReconnect.ToString().ToLower());
+								xmlDoc.WriteEndElement();
+								// The value "1" is written here as a literal, unlike the lowercase
+								// words used for the other booleans.
+								xmlDoc.WriteElementString("InnerEapOptional", "http://www.microsoft.com/provisioning/MsPeapConnectionPropertiesV1", "1");	// true
 
-						// Closes, in order: PEAP EapType, outer Eap, Connection and Connections.
+							// The inner Eap element, type 26, is nested inside the PEAP EapType; the
+							// closing calls below must unwind in the reverse order of these opens.
+							xmlDoc.WriteStartElement("baseEap", "Eap", "http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1");
+								xmlDoc.WriteElementString("Type",				"http://www.microsoft.com/provisioning/BaseEapConnectionPropertiesV1",	"26");		// mschapv2
+								xmlDoc.WriteElementString("EapType", "http://www.microsoft.com/provisioning/MsChapV2ConnectionPropertiesV1", "");
+							xmlDoc.WriteEndElement();
+
+							// Closes, in order: PEAP EapType, outer Eap, Connection and Connections.
+							xmlDoc.WriteEndElement();
 						xmlDoc.WriteEndElement();
 					xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
+					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
+				}
 			}
 			catch(System.Exception ex)
 			{

@@ -52,25 +52,27 @@ namespace WispBuilder
 				if(!Directory.Exists(path))
 					Directory.CreateDirectory(path);
 
-				XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("Help", "http://www.microsoft.com/provisioning/Help");
-
-				// With no MHTML file chosen, the output is just an empty Help root element.
-				if(fileNameOfMHTML.Length > 0)
+				using(XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
 				{
-					xmlDoc.WriteStartElement("MHTML");
-					String encodedFile = "";
-					// The source file is read and encoded here. A missing or unreadable file
-					// surfaces as a publish error, and the element is still closed.
-					fileErrors = Tools.EncodeXmlFile(fileNameOfMHTML, out encodedFile);
-					xmlDoc.WriteString(encodedFile);
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("Help", "http://www.microsoft.com/provisioning/Help");
+
+					// With no MHTML file chosen, the output is just an empty Help root element.
+					if(fileNameOfMHTML.Length > 0)
+					{
+						xmlDoc.WriteStartElement("MHTML");
+						String encodedFile = "";
+						// The source file is read and encoded here. A missing or unreadable file
+						// surfaces as a publish error, and the element is still closed.
+						fileErrors = Tools.EncodeXmlFile(fileNameOfMHTML, out encodedFile);
+						xmlDoc.WriteString(encodedFile);
+						xmlDoc.WriteEndElement();
+					}
 					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
 				}
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
 			}
 			catch(System.Exception ex)
 			{

@@ -118,14 +118,17 @@ namespace WispBuilder
 					break;
 				}
 
-				// Both extra fields keep their designer visibility here and only drop out of the
-				// tab order.
+				// Both extra fields are hidden and drop out of the tab order.
 				case eEXTRA_FIELD.eNONE:
 				{
+					textBoxPostTo.Visible = false;
 					textBoxPostTo.TabStop = false;
+					labelPostTo.Visible = false;
 					labelPostTo.TabStop = false;
 
+					textBoxVersion.Visible = false;
 					textBoxVersion.TabStop = false;
+					labelVersion.Visible = false;
 					labelVersion.TabStop = false;					
 					break;
 				}
@@ -353,6 +356,10 @@ namespace WispBuilder
 					int value = int.Parse(textBoxVersion.Text);
 					if(value > 0)
 					{
+						// A new number is offered for saving. The file's own flag stays as it is,
+						// since it would raise the typed version again at the next publish.
+						if(value != subFileBeingEdited.version)
+							Workspace.modified = true;
 						subFileBeingEdited.version = value;
 					}
 					else

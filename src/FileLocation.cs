@@ -61,15 +61,17 @@ namespace WispBuilder
 				path = Path.GetDirectoryName(FullFileName);
 				if(!Directory.Exists(path))
 					Directory.CreateDirectory(path);
-				xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("hotspotfinder", "http://www.microsoft.com/provisioning/Locations");
-				foreach(Location loc in locations)
-					loc.Publish(xmlDoc);
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
+				using(xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
+				{
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("hotspotfinder", "http://www.microsoft.com/provisioning/Locations");
+					foreach(Location loc in locations)
+						loc.Publish(xmlDoc);
+					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
+				}
 			}
 			catch(System.Exception ex)
 			{

@@ -330,7 +330,7 @@ namespace WispBuilder
 		}
 		public virtual string Validate()
 		{
-			return "SR.AssertSubFilesValidate";
+			return SR.AssertSubFilesValidate;
 		}
 		public virtual string DoValidation(
 			string ns, 
@@ -349,8 +349,13 @@ namespace WispBuilder
 			// put the temporary file's full path into FileName
 			// so that Publish() will put the xml file in %TEMP%
 			FileName = System.IO.Path.GetTempPath() + SR.PreviewFileName;
-			// Publish errors are not returned; only schema messages reach output.
-			Publish();
+			// A publish error is returned as it is, rather than validating a stale file.
+			output = Publish();
+			if (output != "")
+			{
+				FileName = oldFileName;
+				return output;
+			}
 			try
 			{
                         
@@ -480,48 +485,50 @@ namespace WispBuilder
 					Directory.CreateDirectory(dirName);
 				}
 
-				xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				// TTL precedes DomainName and UpdateFrom here; the order follows the master
-				// schema.
-				xmlDoc.WriteStartElement("Master", "http://www.microsoft.com/provisioning/Master");
-				xmlDoc.WriteElementString("TTL", masterTTL.ToString());
-				if (masterDomainName.Length > 0)
+				using (xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
 				{
-					xmlDoc.WriteElementString("DomainName", masterDomainName);
-				}
-				if (FileUrl.Length > 0)
-				{
-					xmlDoc.WriteElementString("UpdateFrom", urlBase + FileUrl);
-				}
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					// TTL precedes DomainName and UpdateFrom here; the order follows the master
+					// schema.
+					xmlDoc.WriteStartElement("Master", "http://www.microsoft.com/provisioning/Master");
+					xmlDoc.WriteElementString("TTL", masterTTL.ToString());
+					if (masterDomainName.Length > 0)
+					{
+						xmlDoc.WriteElementString("DomainName", masterDomainName);
+					}
+					if (FileUrl.Length > 0)
+					{
+						xmlDoc.WriteElementString("UpdateFrom", urlBase + FileUrl);
+					}
 
-				// Produces one LangSet per language, each holding up to six Subfile entries.
-				foreach (LanguageSupported language in languagesSupported)
-				{
-					xmlDoc.WriteStartElement("LangSet");
-					xmlDoc.WriteAttributeString("xml:lang", language.language);
+					// Produces one LangSet per language, each holding up to six Subfile entries.
+					foreach (LanguageSupported language in languagesSupported)
+					{
+						xmlDoc.WriteStartElement("LangSet");
+						xmlDoc.WriteAttributeString("xml:lang", language.language);
 
-					// Subfiles marked as same as english point to the english subfile
-					PublishSubfile(xmlDoc, urlBase, "SSID",
-						language.fileSsids.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileSsids : language.fileSsids);
-					PublishSubfile(xmlDoc, urlBase, "Branding",
-						language.fileBranding.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileBranding : language.fileBranding);
-					PublishSubfile(xmlDoc, urlBase, "Locations",
-						language.fileLocation.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileLocation : language.fileLocation);
-					PublishSubfile(xmlDoc, urlBase, "Help",
-						language.fileHelp.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileHelp : language.fileHelp);
-					PublishSubfile(xmlDoc, urlBase, "Connection",
-						language.fileConnection.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileConnection : language.fileConnection);
-					PublishSubfile(xmlDoc, urlBase, "Register",
-						language.fileWizard.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileWizard : language.fileWizard);
+						// Subfiles marked as same as english point to the english subfile
+						PublishSubfile(xmlDoc, urlBase, "SSID",
+							language.fileSsids.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileSsids : language.fileSsids);
+						PublishSubfile(xmlDoc, urlBase, "Branding",
+							language.fileBranding.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileBranding : language.fileBranding);
+						PublishSubfile(xmlDoc, urlBase, "Locations",
+							language.fileLocation.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileLocation : language.fileLocation);
+						PublishSubfile(xmlDoc, urlBase, "Help",
+							language.fileHelp.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileHelp : language.fileHelp);
+						PublishSubfile(xmlDoc, urlBase, "Connection",
+							language.fileConnection.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileConnection : language.fileConnection);
+						PublishSubfile(xmlDoc, urlBase, "Register",
+							language.fileWizard.sameAsEnglish ? languagesSupported.Get(SR.DefaultLanguage).fileWizard : language.fileWizard);
+
+						xmlDoc.WriteEndElement();
+					}
 
 					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
 				}
-
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
 			}
 			catch (Exception e)
 			{

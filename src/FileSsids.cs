@@ -151,19 +151,21 @@ namespace WispBuilder
 					Directory.CreateDirectory(dirName);
 				}
 
-				xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("SSIDs", "http://www.microsoft.com/provisioning/SSID");
-
-				foreach (Ssid ssid in ssids)
+				using (xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
 				{
-					errorMsg += ssid.Publish(xmlDoc);
-				}
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("SSIDs", "http://www.microsoft.com/provisioning/SSID");
 
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
+					foreach (Ssid ssid in ssids)
+					{
+						errorMsg += ssid.Publish(xmlDoc);
+					}
+
+					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
+				}
 			}
 			catch (Exception e)
 			{

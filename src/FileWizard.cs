@@ -100,41 +100,43 @@ namespace WispBuilder
 					String path = System.IO.Path.GetDirectoryName(FullFileName);
 					if(!System.IO.Directory.Exists(path))
 						System.IO.Directory.CreateDirectory(path);
-					XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding);
-					xmlDoc.Formatting = Formatting.Indented;
-					xmlDoc.WriteStartDocument();
-					xmlDoc.WriteStartElement("register", "http://www.microsoft.com/provisioning/Register");
-
-					// A sub-wizard that mirrors English points at the default language's URL
-					// instead of its own; empty URLs emit no element.
-					if(fileSignup.sameAsEnglish)
+					using(XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.xmlEncoding))
 					{
-						if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileSignup.FileUrl.Length > 0)
-							xmlDoc.WriteElementString(			"signup", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileSignup.FileUrl);
-					}
-					else if(fileSignup.FileUrl.Length > 0)
-						xmlDoc.WriteElementString(			"signup", https + fileSignup.FileUrl);
+						xmlDoc.Formatting = Formatting.Indented;
+						xmlDoc.WriteStartDocument();
+						xmlDoc.WriteStartElement("register", "http://www.microsoft.com/provisioning/Register");
 
-					if(fileRenewal.sameAsEnglish)
-					{
-						if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileRenewal.FileUrl.Length > 0)
-							xmlDoc.WriteElementString(			"renewal", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileRenewal.FileUrl);
-					}
-					else if(fileRenewal.FileUrl.Length > 0)
-						xmlDoc.WriteElementString(			"renewal", https + fileRenewal.FileUrl);
+						// A sub-wizard that mirrors English points at the default language's URL
+						// instead of its own; empty URLs emit no element.
+						if(fileSignup.sameAsEnglish)
+						{
+							if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileSignup.FileUrl.Length > 0)
+								xmlDoc.WriteElementString(			"signup", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileSignup.FileUrl);
+						}
+						else if(fileSignup.FileUrl.Length > 0)
+							xmlDoc.WriteElementString(			"signup", https + fileSignup.FileUrl);
 
-					// The password wizard is published under the element name passwordExpired.
-					if(filePasswordChange.sameAsEnglish)
-					{
-						if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.filePasswordChange.FileUrl.Length > 0)
-							xmlDoc.WriteElementString(			"passwordExpired", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.filePasswordChange.FileUrl);
-					}
-					else if(filePasswordChange.FileUrl.Length > 0)
-						xmlDoc.WriteElementString(			"passwordExpired", https + filePasswordChange.FileUrl);
+						if(fileRenewal.sameAsEnglish)
+						{
+							if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileRenewal.FileUrl.Length > 0)
+								xmlDoc.WriteElementString(			"renewal", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.fileRenewal.FileUrl);
+						}
+						else if(fileRenewal.FileUrl.Length > 0)
+							xmlDoc.WriteElementString(			"renewal", https + fileRenewal.FileUrl);
 
-					xmlDoc.WriteEndElement();
-					xmlDoc.WriteEndDocument();
-					xmlDoc.Close();
+						// The password wizard is published under the element name passwordExpired.
+						if(filePasswordChange.sameAsEnglish)
+						{
+							if(languagesSupported.Get(SR.DefaultLanguage).fileWizard.filePasswordChange.FileUrl.Length > 0)
+								xmlDoc.WriteElementString(			"passwordExpired", https + languagesSupported.Get(SR.DefaultLanguage).fileWizard.filePasswordChange.FileUrl);
+						}
+						else if(filePasswordChange.FileUrl.Length > 0)
+							xmlDoc.WriteElementString(			"passwordExpired", https + filePasswordChange.FileUrl);
+
+						xmlDoc.WriteEndElement();
+						xmlDoc.WriteEndDocument();
+						xmlDoc.Close();
+					}
 				}
 				catch(System.Exception ex)
 				{
@@ -221,40 +223,42 @@ namespace WispBuilder
 				if(!System.IO.Directory.Exists(path))
 					System.IO.Directory.CreateDirectory(path);
 				// This file type uses its own encoding, separate from the one the other files use.
-				XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.fileWizardNXmlEncoding);
-				xmlDoc.Formatting = Formatting.Indented;
-				xmlDoc.WriteStartDocument();
-				xmlDoc.WriteStartElement("wizard", "http://www.microsoft.com/provisioning/Wizard");
-				xmlDoc.WriteStartElement("purpose");
-				xmlDoc.WriteString(purpose);
-				xmlDoc.WriteEndElement();
-
-				if(postTo.Length > 0)
+				using(XmlTextWriter xmlDoc = new XmlTextWriter(FullFileName, Workspace.fileWizardNXmlEncoding))
 				{
-					xmlDoc.WriteStartElement("postToUrl");
-					xmlDoc.WriteString("https://" + domainName + "/"  + postTo);  // prepend the server name
+					xmlDoc.Formatting = Formatting.Indented;
+					xmlDoc.WriteStartDocument();
+					xmlDoc.WriteStartElement("wizard", "http://www.microsoft.com/provisioning/Wizard");
+					xmlDoc.WriteStartElement("purpose");
+					xmlDoc.WriteString(purpose);
 					xmlDoc.WriteEndElement();
-				}
 
-				if(selectedWelcome.Length > 0)
-				{
-					// Get returns null when no panel with that name exists, which ends up in the
-					// catch as a publish error.
-					WizardSubPanel p = panelCollection.Get(panelCollection.panelWelcome, selectedWelcome);
-					p.Publish(xmlDoc);
-				}
+					if(postTo.Length > 0)
+					{
+						xmlDoc.WriteStartElement("postToUrl");
+						xmlDoc.WriteString("https://" + domainName + "/"  + postTo);  // prepend the server name
+						xmlDoc.WriteEndElement();
+					}
 
-				if(selectedPlan.Length > 0)
-				{
-					// The cast relies on the plan list only holding PanelPlan objects, which Add
-					// and CreateNew ensure.
-					PanelPlan p = (PanelPlan)panelCollection.Get(panelCollection.panelPlan, selectedPlan);
-					p.Publish(xmlDoc, panelCollection);
-				}
+					if(selectedWelcome.Length > 0)
+					{
+						// Get returns null when no panel with that name exists, which ends up in the
+						// catch as a publish error.
+						WizardSubPanel p = panelCollection.Get(panelCollection.panelWelcome, selectedWelcome);
+						p.Publish(xmlDoc);
+					}
+
+					if(selectedPlan.Length > 0)
+					{
+						// The cast relies on the plan list only holding PanelPlan objects, which Add
+						// and CreateNew ensure.
+						PanelPlan p = (PanelPlan)panelCollection.Get(panelCollection.panelPlan, selectedPlan);
+						p.Publish(xmlDoc, panelCollection);
+					}
 				
-				xmlDoc.WriteEndElement();
-				xmlDoc.WriteEndDocument();
-				xmlDoc.Close();
+					xmlDoc.WriteEndElement();
+					xmlDoc.WriteEndDocument();
+					xmlDoc.Close();
+				}
 			}
 			catch(System.Exception ex)
 			{

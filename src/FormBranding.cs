@@ -78,8 +78,9 @@ namespace WispBuilder
 			this.textBoxServiceDescription.Text		= this.brandingFileBeingEdited.serviceDescription;
 			this.textBoxPostConnected.Text			= this.brandingFileBeingEdited.postConnectedAction;
 			// The image handlers are attached before the stored names are assigned, so setting the
-			// text loads the previews. Assigning an empty name to the empty box fires no
-			// TextChanged, so no handler runs for it.
+			// text loads the previews; a name equal to the stored one marks nothing modified.
+			// Assigning an empty name to the empty box fires no TextChanged, so no handler runs
+			// for it.
 			this.textBoxFileNameBitmapLogo.TextChanged -= new EventHandler(textBoxFileNameBitmapLogo_TextChanged);
 			this.textBoxFileNameBitmapHeader.TextChanged -= new EventHandler(textBoxFileNameBitmapHeader_TextChanged);
 			this.textBoxFileNameBitmapLogo.TextChanged += new EventHandler(textBoxFileNameBitmapLogo_TextChanged);
@@ -117,7 +118,8 @@ namespace WispBuilder
 		}
 
 		/// <summary>
-		/// components owns the ToolTip, so disposing it releases the tooltip as well.
+		/// components owns the ToolTip, so disposing it releases the tooltip as well. The preview
+		/// images are disposed too, which releases their files.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
@@ -127,6 +129,10 @@ namespace WispBuilder
 				{
 					components.Dispose();
 				}
+				if (pictureBoxLogo.Image != null)
+					pictureBoxLogo.Image.Dispose();
+				if (pictureBoxHeader.Image != null)
+					pictureBoxHeader.Image.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -368,7 +374,8 @@ namespace WispBuilder
 		// Event Handlers
 		private void textBoxFileNameBitmapLogo_TextChanged(object sender, System.EventArgs e)
 		{
-			brandingFileBeingEdited.Modified = true;
+			if (this.textBoxFileNameBitmapLogo.Text != this.brandingFileBeingEdited.fileNameForImageLogo)
+				brandingFileBeingEdited.Modified = true;
 
 			// The old image is detached before it is disposed, so the PictureBox never holds a
 			// disposed image. Image.FromFile keeps the file open until the image is disposed, so
@@ -406,7 +413,8 @@ namespace WispBuilder
 
 		private void textBoxFileNameBitmapHeader_TextChanged(object sender, System.EventArgs e)
 		{
-			brandingFileBeingEdited.Modified = true;
+			if (this.textBoxFileNameBitmapHeader.Text != this.brandingFileBeingEdited.fileNameForImageHeader)
+				brandingFileBeingEdited.Modified = true;
 			// Same steps as the logo handler: detach, dispose, reload, then store the name.
 			Image img = pictureBoxHeader.Image;
 			pictureBoxHeader.Image = null;

@@ -123,6 +123,15 @@ namespace WispBuilder
 			this.RefreshCerts();
 			this.textBoxCert.KeyDown += new System.Windows.Forms.KeyEventHandler(textBoxCert_KeyDown);
 
+			// Detached first, so each stays attached once however often Init runs.
+			this.textBoxName.GotFocus -= new EventHandler(textBoxName_GotFocus);
+			this.checkBoxServerValidation.GotFocus -= new EventHandler(checkBoxServerValidation_GotFocus);
+			this.checkBoxEnableServers.GotFocus -= new EventHandler(checkBoxEnableServers_GotFocus);
+			this.textBoxServers.GotFocus -= new EventHandler(textBoxServers_GotFocus);
+			this.textBoxCert.GotFocus -= new EventHandler(textBoxCert_GotFocus);
+			this.listBoxCerts.GotFocus -= new EventHandler(listBoxCerts_GotFocus);
+			this.checkBoxDisableUserPromptForServerValidation.GotFocus -= new EventHandler(checkBoxDisableUserPromptForServerValidation_GotFocus);
+			this.checkBoxFastReconnect.GotFocus -= new EventHandler(checkBoxFastReconnect_GotFocus);
 			this.textBoxName.GotFocus += new EventHandler(textBoxName_GotFocus);
 			this.checkBoxServerValidation.GotFocus += new EventHandler(checkBoxServerValidation_GotFocus);
 			this.checkBoxEnableServers.GotFocus += new EventHandler(checkBoxEnableServers_GotFocus);
@@ -134,8 +143,9 @@ namespace WispBuilder
 
 			// All editing is turned off when the sub-file being edited is marked sameAsEnglish.
 			SetEnabled(!this.workspaceBeingEdited.formMain.subFileBeingEdited.sameAsEnglish);
-			// Makes the server-validation controls follow the validation check box as loaded.
-			this.SetServerValidationEnabled(this.checkBoxServerValidation.Checked);
+			// Makes the server-validation controls follow the validation check box as loaded,
+			// and keeps them off when editing is.
+			this.SetServerValidationEnabled(this.checkBoxServerValidation.Checked && !this.workspaceBeingEdited.formMain.subFileBeingEdited.sameAsEnglish);
 			this.Show();
 		}
 
@@ -444,17 +454,17 @@ namespace WispBuilder
 				return;
 			}
 
-			// Certs are stored upper-cased, so duplicates are found regardless of case; "ab12" and
-			// "AB12" count as the same entry.
-			if (this.connectionFileBeingEdited.certs.Contains(this.textBoxCert.Text.ToUpper()) == true)
+			// Certs are stored trimmed and upper-cased, so duplicates are found regardless of case
+			// and surrounding spaces; "ab12 " and "AB12" count as the same entry.
+			if (this.connectionFileBeingEdited.certs.Contains(this.textBoxCert.Text.Trim().ToUpper()) == true)
 			{
 				MessageBox.Show(SR.ErrorItemExists, SR.WispBuilder, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
 			this.connectionFileBeingEdited.Modified = true;
-			this.connectionFileBeingEdited.certs.Remove(this.textBoxCert.Text.ToUpper());
-			this.connectionFileBeingEdited.certs.Add(this.textBoxCert.Text.ToUpper());
+			this.connectionFileBeingEdited.certs.Remove(this.textBoxCert.Text.Trim().ToUpper());
+			this.connectionFileBeingEdited.certs.Add(this.textBoxCert.Text.Trim().ToUpper());
 
 			this.RefreshCerts();
 		}
@@ -501,19 +511,19 @@ namespace WispBuilder
 				return;
 			}
 
-			// The check uses the upper-cased new name, so a rename that only changes case, or
-			// keeps the same name, reports the item as existing.
-			if (this.connectionFileBeingEdited.certs.Contains(newString.ToUpper()) == true)
+			// The check uses the trimmed, upper-cased new name, so a rename that only changes
+			// case, or keeps the same name, reports the item as existing.
+			if (this.connectionFileBeingEdited.certs.Contains(newString.Trim().ToUpper()) == true)
 			{
 				MessageBox.Show(SR.ErrorItemExists, SR.WispBuilder, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
 			this.connectionFileBeingEdited.Modified = true;
-			// The old entry is removed by its displayed text and the new one is stored
-			// upper-cased.
+			// The old entry is removed by its displayed text and the new one is stored trimmed
+			// and upper-cased.
 			this.connectionFileBeingEdited.certs.Remove(this.listBoxCerts.SelectedItem.ToString());
-			this.connectionFileBeingEdited.certs.Add(newString.ToUpper());
+			this.connectionFileBeingEdited.certs.Add(newString.Trim().ToUpper());
 
 			this.RefreshCerts();
 		}

@@ -930,6 +930,9 @@ namespace WispBuilder
 						break;
 					case DialogResult.Yes:
 						Save();
+						// A cancelled or failed save leaves the flag set and the workspace kept.
+						if(Workspace.modified)
+							return false;
 						break;
 					case DialogResult.Cancel:
 						return false;
@@ -1190,16 +1193,20 @@ namespace WispBuilder
 				try
 				{
 					// Deserialising replaces the workspace object entirely. If it fails, the
-					// workspace created by ResetFile above stays in place and FinishDeserialize
-					// still runs on it.
-					StreamReader streamReader = new StreamReader(this.fileNameCurrentWispFile);
-					XmlSerializer serializer = new XmlSerializer(typeof(Workspace));
-					workspace = (Workspace) serializer.Deserialize(streamReader);
-					streamReader.Close();
+					// workspace created by ResetFile above stays in place, untitled, and
+					// FinishDeserialize still runs on it.
+					using(StreamReader streamReader = new StreamReader(this.fileNameCurrentWispFile))
+					{
+						XmlSerializer serializer = new XmlSerializer(typeof(Workspace));
+						workspace = (Workspace) serializer.Deserialize(streamReader);
+						streamReader.Close();
+					}
 				}
 				catch (System.Exception ex)
 				{
 					ExceptionHandler(ex, true, SR.ErrorOpeningWispFile);
+					this.fileNameCurrentWispFile = "";
+					SetTitle(null);
 				}
 				// FinishDeserialize is given this form, since the deserialised workspace does not
 				// carry its formMain reference.
@@ -1245,10 +1252,12 @@ namespace WispBuilder
 			}
 			try
 			{
-				TextWriter writer = new StreamWriter(this.fileNameCurrentWispFile);
-				XmlSerializer serializer = new XmlSerializer(typeof(Workspace));
-				serializer.Serialize(writer, workspace);
-				writer.Close();
+				using(TextWriter writer = new StreamWriter(this.fileNameCurrentWispFile))
+				{
+					XmlSerializer serializer = new XmlSerializer(typeof(Workspace));
+					serializer.Serialize(writer, workspace);
+					writer.Close();
+				}
 				// The modified flag is cleared only after a complete write. On failure it stays
 				// set, so the exit prompt still appears.
 				Workspace.modified = false;
@@ -1329,6 +1338,8 @@ namespace WispBuilder
 						break;
 					case DialogResult.Yes:
 						Save();
+						// A cancelled or failed save keeps the program open.
+						e.Cancel = Workspace.modified;
 						break;
 					case DialogResult.Cancel:
 						e.Cancel = true;
@@ -1351,9 +1362,9 @@ namespace WispBuilder
 	
 		private ArrayList GetChildPanels(TreeViewEventArgs e)
 		{
-			// The category is decided from the first child's tag. A panel category node with no
-			// panels has FirstNode null, so this line throws on an empty category.
-			switch((eNODE_TYPES)e.Node.FirstNode.Tag)
+			// The category is decided from the node's place under Wizard Panels, which follows the
+			// order of the panel types, so a category with no panels is found too.
+			switch((eNODE_TYPES)((int)eNODE_TYPES.ePANEL_WELCOME + e.Node.Index))
 			{
 				case eNODE_TYPES.ePANEL_WELCOME:
 					return workspace.panelCollection.panelWelcome;
@@ -1859,16 +1870,16 @@ namespace WispBuilder
 					string originalFileName = subFileBeingEdited.FileName;
 					// The file is published under a temporary name and the name is restored
 					// afterwards, so the preview does not overwrite the real output file. The
-					// restore runs even if starting the wizard fails, because that exception is
-					// swallowed.
+					// restore runs even if starting the wizard fails, which is shown.
 					subFileBeingEdited.FileName = Path.GetTempPath() + SR.PreviewFileName;
 					subFileBeingEdited.Publish();
 					try
 					{
 						Process.Start(wizardLocation, subFileBeingEdited.FileName);
 					}
-					catch
+					catch (System.Exception ex)
 					{
+						ExceptionHandler(ex, true, null);
 					}
 					subFileBeingEdited.FileName = originalFileName;
 				}

@@ -80,6 +80,10 @@ namespace WispBuilder
 
 			toolTip.SetToolTip(this.buttonAdd, SR.ToolTipButtonAdd);
 
+			// Detached first, so each handler stays attached once however often Init runs.
+			textBoxPlanName.KeyDown -= new KeyEventHandler(textBoxPlanName_KeyDown);
+			comboBoxWelcome.GotFocus -= new EventHandler(comboBoxWelcome_GotFocus);
+			comboBoxPlan.GotFocus -= new EventHandler(comboBoxPlan_GotFocus);
 			textBoxPlanName.KeyDown += new KeyEventHandler(textBoxPlanName_KeyDown);
 			comboBoxWelcome.GotFocus += new EventHandler(comboBoxWelcome_GotFocus);
 			comboBoxPlan.GotFocus += new EventHandler(comboBoxPlan_GotFocus);
@@ -380,6 +384,10 @@ namespace WispBuilder
     private void RefreshTabs()
     {
       rebuildingTabs = true;
+      // The old plan tabs are disposed once the one FormWizardPlan is taken off them.
+      formWizardPlan.Parent = null;
+      foreach (TabPage tabPlan in planTabs)
+        tabPlan.Dispose();
       planTabs.Clear();
       // Clearing also removes the two designer tab pages; only the one that applies is added back
       // below.
@@ -432,9 +440,10 @@ namespace WispBuilder
 
 		private void UpdateSelectedTab()
 		{
-			// The add-plan tab keeps its own controls and must not be cleared.
+			// The add-plan and no-plan tabs keep their own controls and must not be cleared.
 			if ((tabControl1.SelectedTab != null) &&
-				(tabControl1.SelectedTab != tabPageAddPlan))
+				(tabControl1.SelectedTab != tabPageAddPlan) &&
+				(tabControl1.SelectedTab != tabPageNoPlanPanel))
 			{
         // The one FormWizardPlan instance is moved between tabs. Adding it to the newly selected
         // tab takes it off the previous one, and a tab whose plan is not found stays empty.

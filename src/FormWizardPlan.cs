@@ -66,8 +66,10 @@ namespace WispBuilder
      //
      InitializeComponent();
 
-     // Created here rather than by the designer, so it is not part of components.
+     // Created here rather than by the designer, and added to components so that disposing
+     // the form disposes it too.
      openFileDialog = new OpenFileDialog();
+     components.Add(openFileDialog);
     }
 
    /// <summary>
@@ -133,6 +135,18 @@ namespace WispBuilder
 
      toolTip.SetToolTip(buttonBrowseForMHTML,SR.ToolTipBrowse);
 
+     // Detached first, so each stays attached once however often Init runs.
+     comboBoxPromo.GotFocus -= new System.EventHandler(this.comboBoxPromo_GotFocus);
+     comboBoxPersonal.GotFocus -= new System.EventHandler(this.comboBoxPersonal_GotFocus);
+     comboBoxContact.GotFocus -= new System.EventHandler(this.comboBoxContact_GotFocus);
+     comboBoxPrivacy.GotFocus -= new System.EventHandler(this.comboBoxPrivacy_GotFocus);
+     comboBoxBilling.GotFocus -= new System.EventHandler(this.comboBoxBilling_GotFocus);
+     comboBoxCreditCard.GotFocus -= new System.EventHandler(this.comboBoxCreditCard_GotFocus);
+     comboBoxCoupon.GotFocus -= new System.EventHandler(this.comboBoxCoupon_GotFocus);
+     comboBoxCredentials.GotFocus -= new System.EventHandler(this.comboBoxCredentials_GotFocus);
+     comboBoxTerms.GotFocus -= new System.EventHandler(this.comboBoxTerms_GotFocus);
+     comboBoxPost.GotFocus -= new System.EventHandler(this.comboBoxPost_GotFocus);
+     comboBoxFinish.GotFocus -= new System.EventHandler(this.comboBoxFinish_GotFocus);
      // add event handlers to catch when the user is getting focused on the panel
      comboBoxPromo.GotFocus += new System.EventHandler(this.comboBoxPromo_GotFocus);                   
      // Each combo publishes a status-bar hint naming its step while it has focus.

@@ -607,14 +607,12 @@ namespace WispBuilder
         }
 
         /// <summary>
-        /// Replaces any panel of the same name in the given list, then returns the new panel. The
-        /// removal always goes through the Welcome list, whichever list a match is found in.
+        /// Replaces any panel of the same name in the given list, then returns the new panel.
         /// </summary>
         private WizardSubPanel AddPanel(ArrayList panelList, string panelName)
         {
-            //Remove the panel from the Welcome panel list
-            //It could be in any other panel list
-            workspace.panelCollection.panelWelcome.Remove(workspace.panelCollection.Get(panelList, panelName));
+            //Remove the panel from its own panel list
+            panelList.Remove(workspace.panelCollection.Get(panelList, panelName));
 
             workspace.panelCollection.Add(panelList, panelName);
             return workspace.panelCollection.Get(panelList, panelName);

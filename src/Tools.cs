@@ -22,11 +22,12 @@ namespace WispBuilder
         public static string EncodeXmlFile(string fileToEncode, out string resultingBase64Text)
         {
             resultingBase64Text = "";
+            FileStream fileStreamToEncode = null;
 
             try
             {
                 // Open Input stream of bytes from file to be base64 encoded
-                FileStream fileStreamToEncode = new FileStream(fileToEncode, FileMode.Open, FileAccess.Read, FileShare.Read);
+                fileStreamToEncode = new FileStream(fileToEncode, FileMode.Open, FileAccess.Read, FileShare.Read);
                 BinaryReader binaryReader = new BinaryReader(fileStreamToEncode);
 
                 // Open output stream
@@ -59,6 +60,12 @@ namespace WispBuilder
                 strMessage += e.Message + "\n";
                 return strMessage;
             }
+            finally
+            {
+                // The file is released whether or not the encoding succeeded.
+                if (fileStreamToEncode != null)
+                    fileStreamToEncode.Close();
+            }
 
             return "";
         }
@@ -69,9 +76,11 @@ namespace WispBuilder
         public static void DecodeBase64ToFile(string fileToWrite, string base64String)
         {
             byte[] converted = Convert.FromBase64String(base64String);
-            FileStream fs = new FileStream(fileToWrite, FileMode.Create, FileAccess.Write);
-            fs.Write(converted,0,converted.Length);
-            fs.Close();
+            using (FileStream fs = new FileStream(fileToWrite, FileMode.Create, FileAccess.Write))
+            {
+                fs.Write(converted,0,converted.Length);
+                fs.Close();
+            }
         }
     }
 }

@@ -273,10 +273,11 @@ namespace WispBuilder {
             // to fit the default value: with maxlen 5 and a value of 8 characters, both the field
             // and the box become 8.
             if(editField.maxlen != 0 && textBoxValue.Text.Length > editField.maxlen) {
-                editField.maxlen = textBoxValue.Text.Length;
+                // The limit grows no further than the box's maximum of 9999.
+                editField.maxlen = Math.Min(textBoxValue.Text.Length, (int) numBoxMaxLen.Maximum);
                 // Setting the box fires numBoxMaxLen_ValueChanged, which stores the same length
-                // again; a value over 9999 characters makes this assignment throw.
-                numBoxMaxLen.Value = textBoxValue.Text.Length;
+                // again.
+                numBoxMaxLen.Value = editField.maxlen;
             }
         }
 
@@ -292,8 +293,12 @@ namespace WispBuilder {
 
         void numBoxMaxLen_ValueChanged(object sender, EventArgs e) {
             Workspace.modified = true;
-            // The cast is exact because the box has no decimal places and its range is 0 to 9999.
-            editField.maxlen = (int) numBoxMaxLen.Value;
+            // The text is read rather than Value, which would commit a half-typed number and put
+            // the old one back in a cleared box. A number outside the box's range of 0 to 9999
+            // waits until the box commits it within that range.
+            int typed;
+            if(int.TryParse(numBoxMaxLen.Text, out typed) && typed >= numBoxMaxLen.Minimum && typed <= numBoxMaxLen.Maximum)
+                editField.maxlen = typed;
         }
 
         void checkBoxRequired_CheckedChanged(object sender, EventArgs e) {

@@ -295,9 +295,9 @@ namespace WispBuilder
             if ((editField.maxlen != 0) && (textBoxValue.Text.Length > editField.maxlen))
             {
                 // Setting numBoxMaxLen.Value also fires numBoxMaxLen_ValueChanged, which writes
-                // the same length back. Values over 9999 characters would make this line throw.
-                editField.maxlen = textBoxValue.Text.Length;
-                numBoxMaxLen.Value = (decimal)textBoxValue.Text.Length;
+                // the same length back. The limit grows no further than the box's maximum of 9999.
+                editField.maxlen = Math.Min(textBoxValue.Text.Length, (int)numBoxMaxLen.Maximum);
+                numBoxMaxLen.Value = (decimal)editField.maxlen;
             }
         }
 
@@ -319,7 +319,12 @@ namespace WispBuilder
         private void numBoxMaxLen_ValueChanged(object sender, EventArgs e)
         {
             Workspace.modified = true;
-            editField.maxlen = (int)numBoxMaxLen.Value;
+            // The text is read rather than Value, which would commit a half-typed number and put
+            // the old one back in a cleared box. A number outside the box's range waits until the
+            // box commits it within that range.
+            int typed;
+            if (int.TryParse(numBoxMaxLen.Text, out typed) && (typed >= numBoxMaxLen.Minimum) && (typed <= numBoxMaxLen.Maximum))
+                editField.maxlen = typed;
         }
 
         // Event Handlers - Modify required for editField

@@ -91,6 +91,34 @@ namespace WispBuilder.Tests
 		}
 
 		[Fact]
+		public void TheMaximumLengthBoxTakesATypedNumberAndALongValueWithinItsRange()
+		{
+			Workspace workspace = TestWorkspace.New();
+			nonReadOnlyEditField_t[] fields = { new editField_t("firstName"), new nonReadOnlyEditField_t("cardNumber") };
+			UserControl[] editors = { new editField_Control(), new nonReadOnlyEditField_Control() };
+			for (int i = 0; i < editors.Length; i++)
+			{
+				fields[i].maxlen = 5;
+				TestWorkspace.Call(editors[i], "Init", workspace, fields[i]);
+				NumericUpDown box = (NumericUpDown)TestWorkspace.Field(editors[i], "numBoxMaxLen");
+				TextBox typing = null;
+				foreach (Control part in box.Controls)
+					typing = part as TextBox ?? typing;
+
+				typing.Text = "";
+				Assert.Equal("", box.Text);
+				typing.Text = "1";
+				typing.Text = "12";
+				Assert.Equal(12, fields[i].maxlen);
+				Assert.Equal(12, box.Value);
+
+				((TextBox)TestWorkspace.Field(editors[i], "textBoxValue")).Text = new string('x', 10000);
+				Assert.Equal(9999, fields[i].maxlen);
+				Assert.Equal(9999, box.Value);
+			}
+		}
+
+		[Fact]
 		public void ComboEntriesAddedSelectedAndRemovedShowInThePublishedPanel()
 		{
 			Workspace workspace = TestWorkspace.New();

@@ -50,15 +50,12 @@ namespace WispBuilder.Tests
 			string folder = TestWorkspace.NewFolder();
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
+			main.Show();
 			TestWorkspace.FillPanels(workspace.panelCollection, folder);
 			workspace.panelCollection.Add(workspace.panelCollection.panelPromo, "Summer");
 			workspace.languagesSupported.AddNew("fr");
 			foreach (LanguageSupported language in workspace.languagesSupported)
-			{
 				TestWorkspace.FillLanguage(language, folder);
-				// The branding editor marks its file modified when it loads an image's preview.
-				language.fileBranding.fileNameForImageLogo = language.fileBranding.fileNameForImageHeader = "";
-			}
 			main.TreeViewLoad(true);
 			Workspace.modified = false;
 			SortedSet<string> editors = new SortedSet<string>();
@@ -66,6 +63,16 @@ namespace WispBuilder.Tests
 			SelectEveryNode(main, main.treeView.Nodes, editors);
 
 			Assert.False(workspace.GetLanguageSupported("fr").fileConnection.Modified);
+			Assert.False(workspace.GetLanguageSupported("fr").fileBranding.Modified);
+			Select(main, main.treeView.Nodes[0]);
+			object information = TestWorkspace.Field(TestWorkspace.Field(main, "formMaster"), "fileInformation_Control1");
+			Assert.False(((TextBox)TestWorkspace.Field(information, "textBoxPostTo")).Visible);
+			Assert.False(((TextBox)TestWorkspace.Field(information, "textBoxVersion")).Visible);
+			// A category left with no panels, as a workspace file may hold, still opens as itself.
+			workspace.panelCollection.panelFinish.Clear();
+			main.TreeViewLoad(false);
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyWizardPanels + "/" + SR.FriendlyFinish));
+			Assert.Same(workspace.panelCollection.panelFinish, TestWorkspace.Field(TestWorkspace.Field(main, "formWizardPanels"), "panelList"));
 
 			Assert.Equal("FormAllPanels FormBranding FormConnection FormHelp FormLanguage FormLocation FormMaster FormPanelBilling FormPanelContact FormPanelCoupon FormPanelCredentials FormPanelCreditCard FormPanelFinish FormPanelPersonal FormPanelPlan FormPanelPost FormPanelPrivacy FormPanelPromo FormPanelTerms FormPanelWelcome FormSsid FormWizard FormWizardN FormWizardPanels",
 				string.Join(" ", editors));
@@ -122,7 +129,9 @@ namespace WispBuilder.Tests
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
 			workspace.GetLanguageSupported("en").fileLocation.locations.Add(new FileLocation.Location("Airport", "", "", "", "", "", ""));
-			workspace.languagesSupported.AddNew("fr").fileLocation.sameAsEnglish = true;
+			workspace.GetLanguageSupported("en").fileConnection.enableServerValidation = true;
+			LanguageSupported french = workspace.languagesSupported.AddNew("fr");
+			french.fileLocation.sameAsEnglish = french.fileConnection.sameAsEnglish = true;
 			main.TreeViewLoad(false);
 
 			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(fr)/" + SR.FriendlyLocation));
@@ -131,6 +140,12 @@ namespace WispBuilder.Tests
 			Assert.Equal("Airport", ((ListBox)TestWorkspace.Field(form, "listBoxLocations")).Items[0]);
 			Assert.False(((TextBox)TestWorkspace.Field(form, "textBoxLocation")).Enabled);
 			Assert.False(((Button)TestWorkspace.Field(form, "buttonAdd")).Enabled);
+
+			Select(main, Node(main.treeView.Nodes, SR.FriendlyMaster + "/" + SR.FriendlyLanguage + "(fr)/" + SR.FriendlyConnection));
+			FormConnection connection = (FormConnection)TestWorkspace.Field(main, "formConnection");
+			Assert.True(((CheckBox)TestWorkspace.Field(connection, "checkBoxServerValidation")).Checked);
+			Assert.False(((TextBox)TestWorkspace.Field(connection, "textBoxCert")).Enabled);
+			Assert.False(((Button)TestWorkspace.Field(connection, "buttonAdd")).Enabled);
 		}
 
 		[Fact]
@@ -152,6 +167,8 @@ namespace WispBuilder.Tests
 			Assert.True(file.Modified);
 			Assert.Equal("", file.Publish());
 			Assert.Equal(Convert.ToBase64String(Encoding.ASCII.GetBytes("Help page")), TestWorkspace.Load(folder, "help.xml").DocumentElement.InnerText);
+			// Encoding released the MHTML file.
+			File.Open(Path.Combine(folder, "help.mht"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 
 			File.Delete(Path.Combine(folder, "help.mht"));
 			Assert.Contains(SR.ErrorBase64, file.Publish());
@@ -230,6 +247,11 @@ namespace WispBuilder.Tests
 			Assert.Equal("purpose postToUrl panel-welcome panel-plan panel-promotion panel-personal panel-contact panel-privacy panel-creditcard panel-billing panel-coupon panel-credentials panel-terms panel-post panel-finish",
 				TestWorkspace.Children(seen));
 			Assert.Equal("en/signup.xml", english.fileWizard.fileSignup.FileName);
+
+			// A wizard that cannot be started is reported.
+			TestWorkspace.SetField(main, "wizardLocation", TestWorkspace.WriteFile(folder, "NotAProgram.exe", "text"));
+			Answer(() => TestWorkspace.Click(main, "menuItemPreviewWizard_Click"), DialogResult.OK);
+			Assert.Equal("en/signup.xml", english.fileWizard.fileSignup.FileName);
 		}
 
 		/// <summary>
@@ -287,6 +309,42 @@ namespace WispBuilder.Tests
 			Assert.Equal("typed.example", workspace.fileMaster.masterDomainName);
 			Assert.Equal(SR.WispBuilder, main.Text);
 			Assert.True(Workspace.modified);
+		}
+
+		[Fact]
+		public void AFileThatIsNoWorkspaceOpensAsAnUntitledWorkspace()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			string notAWorkspace = TestWorkspace.WriteFile(TestWorkspace.NewFolder(), "notes.wisp", "not a workspace");
+			((OpenFileDialog)TestWorkspace.Field(main, "openFileDialog")).FileName = notAWorkspace;
+
+			Answer(() => TestWorkspace.Call(main, "Open"), DialogResult.OK, DialogResult.OK);
+
+			Assert.Equal(SR.WispBuilder, main.Text);
+			// Save asks for a name rather than writing over the file.
+			Answer(() => TestWorkspace.Call(main, "Save"), DialogResult.Cancel);
+			Assert.Equal("not a workspace", File.ReadAllText(notAWorkspace));
+		}
+
+		[Fact]
+		public void ASaveAsCancelledAfterYesKeepsTheWorkspaceOnNewAndOnClose()
+		{
+			Workspace workspace;
+			FormMain main = EditorTests.StartMain(out workspace);
+			workspace.fileMaster.masterDomainName = "typed.example";
+			Workspace.modified = true;
+
+			Answer(() => TestWorkspace.Call(main, "ResetFile"), DialogResult.Yes, DialogResult.Cancel);
+			Assert.Equal("typed.example", workspace.fileMaster.masterDomainName);
+			Assert.True(Workspace.modified);
+
+			// A new main form, since a file dialog answered once keeps its answer in these tests.
+			main = EditorTests.StartMain(out workspace);
+			Workspace.modified = true;
+			System.ComponentModel.CancelEventArgs closing = new System.ComponentModel.CancelEventArgs();
+			Answer(() => TestWorkspace.Call(main, "FormMain_Closing", main, closing), DialogResult.Yes, DialogResult.Cancel);
+			Assert.True(closing.Cancel);
 		}
 
 		[Fact]

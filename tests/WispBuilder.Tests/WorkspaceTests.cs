@@ -168,6 +168,7 @@ namespace WispBuilder.Tests
 			string folder = TestWorkspace.NewFolder();
 			Assert.Equal("", TestWorkspace.Complete(folder).Publish());
 			Workspace workspace = TestWorkspace.New();
+			((PanelPersonal)workspace.panelCollection.panelPersonal[0]).salutation.Add("Dr.", true);
 			Importer importer = new Importer();
 			importer.workspace = workspace;
 
@@ -177,6 +178,9 @@ namespace WispBuilder.Tests
 			FileWizard wizard = workspace.GetLanguageSupported("en").fileWizard;
 			Assert.NotEqual(wizard.fileSignup.selectedWelcome, wizard.fileRenewal.selectedWelcome);
 			Assert.Equal(3, workspace.panelCollection.panelWelcome.Count);
+			// A panel of the same name is replaced by the imported one.
+			PanelPersonal personal = (PanelPersonal)Assert.Single(workspace.panelCollection.panelPersonal);
+			Assert.Equal(2, personal.salutation.items.Count);
 		}
 	}
 }
