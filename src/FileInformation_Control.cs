@@ -118,17 +118,14 @@ namespace WispBuilder
 					break;
 				}
 
-				// Both extra fields are hidden and drop out of the tab order.
+				// Both extra fields keep their designer visibility here and only drop out of the
+				// tab order.
 				case eEXTRA_FIELD.eNONE:
 				{
-					textBoxPostTo.Visible = false;
 					textBoxPostTo.TabStop = false;
-					labelPostTo.Visible = false;
 					labelPostTo.TabStop = false;
 
-					textBoxVersion.Visible = false;
 					textBoxVersion.TabStop = false;
-					labelVersion.Visible = false;
 					labelVersion.TabStop = false;					
 					break;
 				}

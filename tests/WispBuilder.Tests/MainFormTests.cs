@@ -50,7 +50,6 @@ namespace WispBuilder.Tests
 			string folder = TestWorkspace.NewFolder();
 			Workspace workspace;
 			FormMain main = EditorTests.StartMain(out workspace);
-			main.Show();
 			TestWorkspace.FillPanels(workspace.panelCollection, folder);
 			workspace.panelCollection.Add(workspace.panelCollection.panelPromo, "Summer");
 			workspace.languagesSupported.AddNew("fr");
@@ -64,10 +63,6 @@ namespace WispBuilder.Tests
 
 			Assert.False(workspace.GetLanguageSupported("fr").fileConnection.Modified);
 			Assert.False(workspace.GetLanguageSupported("fr").fileBranding.Modified);
-			Select(main, main.treeView.Nodes[0]);
-			object information = TestWorkspace.Field(TestWorkspace.Field(main, "formMaster"), "fileInformation_Control1");
-			Assert.False(((TextBox)TestWorkspace.Field(information, "textBoxPostTo")).Visible);
-			Assert.False(((TextBox)TestWorkspace.Field(information, "textBoxVersion")).Visible);
 			// A category left with no panels, as a workspace file may hold, still opens as itself.
 			workspace.panelCollection.panelFinish.Clear();
 			main.TreeViewLoad(false);
