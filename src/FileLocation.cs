@@ -75,8 +75,8 @@ namespace WispBuilder
 			}
 			catch(System.Exception ex)
 			{
-				// Any failure (folder, file or write) is turned into a message; the writer is not
-				// closed on this path.
+				// Any failure (folder, file or write) is turned into a message; the writer is
+				// already closed by then.
 				errorMessage = SR.ErrorTabLanguage + SR.ErrorXmlFile(SR.FriendlyLocation) + SR.ErrorTabLanguage + SR.ErrorTabFile;
 				errorMessage += ex.Message + "\n";
 				return errorMessage;

@@ -1870,7 +1870,7 @@ namespace WispBuilder
 					string originalFileName = subFileBeingEdited.FileName;
 					// The file is published under a temporary name and the name is restored
 					// afterwards, so the preview does not overwrite the real output file. The
-					// restore runs even if starting the wizard fails, which is shown.
+					// restore runs even if starting the wizard fails; that failure is shown.
 					subFileBeingEdited.FileName = Path.GetTempPath() + SR.PreviewFileName;
 					subFileBeingEdited.Publish();
 					try
