@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace WispBuilder {
     [Serializable]
@@ -65,13 +64,11 @@ namespace WispBuilder {
             subtitle = "";
             body = "";
             foreach (XmlNode node in panelNode.ChildNodes) {
-                string Name;
-                Name = node.Name;
-                if (Operators.CompareString(Name, "title", false) == 0) {
+                if (node.Name == "title") {
                     title = node.InnerText;
-                } else if (Operators.CompareString(Name, "subtitle", false) == 0) {
+                } else if (node.Name == "subtitle") {
                     subtitle = node.InnerText;
-                } else if (Operators.CompareString(Name, "body", false) == 0) {
+                } else if (node.Name == "body") {
                     body = node.InnerText;
                 }
             }
