@@ -24,7 +24,7 @@ namespace WispBuilder
 		private Label labelPostTo;
 		private TextBox textBoxPostTo;
 		private bool enabled;
-		private int extraField;
+		private eEXTRA_FIELD extraField;
 
 		// Types of extra field.
 		public enum eEXTRA_FIELD 
@@ -73,7 +73,7 @@ namespace WispBuilder
 		{
 			this.workspaceBeingEdited = workspaceToEdit;
 			this.subFileBeingEdited = fileToEdit;
-			this.extraField = (int)extraField;
+			this.extraField = extraField;
 
 			// Handlers from an earlier Init are detached first, so filling the fields for this
 			// file does not mark it modified.

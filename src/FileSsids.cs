@@ -112,11 +112,7 @@ namespace WispBuilder
 
 		public override string  Validate()
 		{
-			string rv;
-
-			rv = DoValidation("http://www.microsoft.com/provisioning/SSID", Workspace.PathToSchemas + @"\" + SR.SchemaPathSsid);
-
-			return rv;
+			return DoValidation("http://www.microsoft.com/provisioning/SSID", Workspace.PathToSchemas + @"\" + SR.SchemaPathSsid);
 		}
         
 		/// <summary>

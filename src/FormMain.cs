@@ -1542,7 +1542,7 @@ namespace WispBuilder
 					break;
 				case eNODE_TYPES.ePANEL_WELCOME:
 					formPanelWelcome.TopLevel = false;
-					formPanelWelcome.Init(workspace, (PanelWelcome) workspace.panelCollection.Get(workspace.panelCollection.panelWelcome, e.Node.Text));
+					formPanelWelcome.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelWelcome, e.Node.Text));
 					newForm = formPanelWelcome;
 					break;
 				case eNODE_TYPES.ePANEL_PLAN:
@@ -1577,32 +1577,32 @@ namespace WispBuilder
 					break;
 				case eNODE_TYPES.ePANEL_BILLING:
 					formPanelBilling.TopLevel = false;
-					formPanelBilling.Init(workspace, (PanelBilling) workspace.panelCollection.Get(workspace.panelCollection.panelBilling, e.Node.Text));
+					formPanelBilling.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelBilling, e.Node.Text));
 					newForm = formPanelBilling;
 					break;
 				case eNODE_TYPES.ePANEL_COUPON:
 					formPanelCoupon.TopLevel = false;
-					formPanelCoupon.Init(workspace, (PanelCoupon) workspace.panelCollection.Get(workspace.panelCollection.panelCoupon, e.Node.Text));
+					formPanelCoupon.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelCoupon, e.Node.Text));
 					newForm = formPanelCoupon;
 					break;
 				case eNODE_TYPES.ePANEL_CREDENTIALS:
 					formPanelCredentials.TopLevel = false;
-					formPanelCredentials.Init(workspace, (PanelCredentials) workspace.panelCollection.Get(workspace.panelCollection.panelCredentials, e.Node.Text));
+					formPanelCredentials.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelCredentials, e.Node.Text));
 					newForm = formPanelCredentials;
 					break;
 				case eNODE_TYPES.ePANEL_TERMS:
 					formPanelTerms.TopLevel = false;
-					formPanelTerms.Init(workspace, (PanelTerms) workspace.panelCollection.Get(workspace.panelCollection.panelTerms, e.Node.Text));
+					formPanelTerms.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelTerms, e.Node.Text));
 					newForm = formPanelTerms;
 					break;
 				case eNODE_TYPES.ePANEL_POST:
 					formPanelPost.TopLevel = false;
-					formPanelPost.Init(workspace, (PanelPost) workspace.panelCollection.Get(workspace.panelCollection.panelPost, e.Node.Text));
+					formPanelPost.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelPost, e.Node.Text));
 					newForm = formPanelPost;
 					break;
 				case eNODE_TYPES.ePANEL_FINISH:
 					formPanelFinish.TopLevel = false;
-					formPanelFinish.Init(workspace, (PanelFinish) workspace.panelCollection.Get(workspace.panelCollection.panelFinish, e.Node.Text));
+					formPanelFinish.Init(workspace, workspace.panelCollection.Get(workspace.panelCollection.panelFinish, e.Node.Text));
 					newForm = formPanelFinish;
 					break;
 				case eNODE_TYPES.eWIZARD_PANELS:

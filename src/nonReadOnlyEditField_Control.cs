@@ -74,7 +74,7 @@ namespace WispBuilder
             textBoxError.Text = this.editField.error;
             // NumericUpDown throws ArgumentOutOfRangeException when maxlen is outside 0..9999, the
             // range set in InitializeComponent.
-            numBoxMaxLen.Value = (decimal)this.editField.maxlen;
+            numBoxMaxLen.Value = this.editField.maxlen;
             checkBoxRequired.Checked = this.editField.required;
             checkBoxDisplayed.Checked = this.editField.displayed;
             // Brings the enabled state in line with the loaded displayed flag.
@@ -297,7 +297,7 @@ namespace WispBuilder
                 // Setting numBoxMaxLen.Value also fires numBoxMaxLen_ValueChanged, which writes
                 // the same length back. The limit grows no further than the box's maximum of 9999.
                 editField.maxlen = Math.Min(textBoxValue.Text.Length, (int)numBoxMaxLen.Maximum);
-                numBoxMaxLen.Value = (decimal)editField.maxlen;
+                numBoxMaxLen.Value = editField.maxlen;
             }
         }
 
