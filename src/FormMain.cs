@@ -1290,16 +1290,16 @@ namespace WispBuilder
 			{
 				publishPath = "";
 			}
-			string rejectedStatements = workspace.Publish();
-			// Publish returns an empty string on success. Otherwise it returns the text of the
-			// rejected statements to show.
-			if(rejectedStatements=="")
+			string errMsg = workspace.Publish();
+			// Publish returns an empty string on success. Otherwise it returns the error text to
+			// show.
+			if(errMsg=="")
 			{
 				MessageBox.Show(SR.PublishCompletedSuccess, SR.PublishCompletedTitle);
 			}
 			else
 			{
-				MessageBox.Show(SR.PublishCompletedError1 + "\n\n" + rejectedStatements + SR.PublishCompletedError2, SR.PublishCompletedTitle,
+				MessageBox.Show(SR.PublishCompletedError1 + "\n\n" + errMsg + SR.PublishCompletedError2, SR.PublishCompletedTitle,
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
@@ -1314,14 +1314,14 @@ namespace WispBuilder
 			{
 				publishPath = "";
 			}
-			string rejectedStatements = fileToPublish.Publish();
-			if(rejectedStatements=="")
+			string errMsg = fileToPublish.Publish();
+			if(errMsg=="")
 			{
 				MessageBox.Show(SR.PublishCompletedSuccess, SR.PublishCompletedTitle);
 			}
 			else
 			{
-				MessageBox.Show(SR.PublishCompletedError1 + "\n\n" + rejectedStatements, SR.PublishCompletedTitle,
+				MessageBox.Show(SR.PublishCompletedError1 + "\n\n" + errMsg, SR.PublishCompletedTitle,
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
